@@ -17,7 +17,6 @@ using torneTec.SystemDesk.DomainModel.Services.VariantBinding;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
 using torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Exceptions;
-using torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Services;
 using torneTec.SystemDesk.SystemAnalysis.InstanceStructure;
 
 namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin;
