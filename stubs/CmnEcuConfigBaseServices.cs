@@ -84,11 +84,11 @@ namespace torneTec.CmnEcuConfigBaseServices
     {
         internal ModuleManager Manager { get; set; }
 
-        public static T Create<T>(string name, ModuleManager manager)
+        public static object Create(Type type, string name, ModuleManager manager)
         {
-            var module = Create(typeof(T), null, name, typeof(Module));
+            var module = Create(type, null, name, typeof(Module));
             ((Module)module).Manager = manager;
-            return (T)module;
+            return module;
         }
 
         public ModuleManager GetModuleManager() => Manager;
