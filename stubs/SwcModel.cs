@@ -28,6 +28,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         IEnumerable<IDataTypeMappingSet> DataTypeMappingRefs { get; }
     }
 
+    public interface IApplicationSwComponentType : ISwComponentType
+    {
+    }
+
     public interface ICompositionSwComponentType : ISwComponentType
     {
         IEnumerable<ISwComponentPrototype> Components { get; }
