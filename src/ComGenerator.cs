@@ -624,7 +624,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 // The subgroup records its parent's name, and requiredGroupReferences remembers
                 // the pairing. RemoveUnusedGroupGroupRefs later keeps only these references, so
                 // every group must be updated before that cleanup runs.
-                comSubGroup.ComIPduGroupGroupRef.Add(comIpduGroupName);
+                if (!comSubGroup.ComIPduGroupGroupRef.Contains(comIpduGroupName))
+                {
+                    comSubGroup.ComIPduGroupGroupRef.Add(comIpduGroupName);
+                }
 
                 if (!this.requiredGroupReferences.TryGetValue(comSubGroup, out var list))
                 {

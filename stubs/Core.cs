@@ -183,6 +183,7 @@ namespace HostStandIn
             Entries.Clear();
             Displayed.Clear();
             Contexts.Clear();
+            Answer = _ => DialogResultCode.None;
         }
 
         private class ContextForwarder : IMessageForwarder
