@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using torneTec.CmnEcuConfigBaseServices;
 
 namespace HostStandIn
 {
@@ -122,22 +123,20 @@ namespace HostStandIn
             {
                 value = Guid.NewGuid();
             }
-            else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ValueProperty<>))
+            else if (type.IsClass && type != typeof(string) && type.GetConstructor(Type.EmptyTypes) != null)
             {
+                // Value and reference properties.
                 value = Activator.CreateInstance(type);
             }
-            else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IEnumerable<>))
+            else if (type.IsGenericType && Lists.TryGetValue(type.GetGenericTypeDefinition(), out var list))
             {
-                value = Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+                var listType = list.MakeGenericType(type.GetGenericArguments());
+                value = list == typeof(ContainerList<>) ? Activator.CreateInstance(listType, this) : Activator.CreateInstance(listType);
             }
             else if (type.IsInterface && (typeof(IEnumerable).IsAssignableFrom(type) || IsEcucContainer(type)))
             {
                 // Collections with factories, and the sub-containers of an ECUC module or container.
-                value = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(torneTec.CmnEcuConfigBaseServices.IContainers<>)
-                    ? Activator.CreateInstance(typeof(torneTec.CmnEcuConfigBaseServices.ContainerList<>).MakeGenericType(type.GetGenericArguments()), this)
-                    : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(torneTec.CmnEcuConfigBaseServices.IParameters<>)
-                        ? Activator.CreateInstance(typeof(torneTec.CmnEcuConfigBaseServices.ParameterList<>).MakeGenericType(type.GetGenericArguments()))
-                        : Create(type, this, IsEcucContainer(type) ? property : null);
+                value = Create(type, this, IsEcucContainer(type) ? property : null);
             }
             else
             {
@@ -148,6 +147,14 @@ namespace HostStandIn
             return value;
         }
 
-        private static bool IsEcucContainer(Type type) => typeof(torneTec.CmnEcuConfigBaseServices.IModuleContainer).IsAssignableFrom(type);
+        /// <summary>The list that serves each kind of list property.</summary>
+        private static readonly Dictionary<Type, Type> Lists = new()
+        {
+            [typeof(IEnumerable<>)] = typeof(List<>),
+            [typeof(IContainers<>)] = typeof(ContainerList<>),
+            [typeof(IParameters<>)] = typeof(ParameterList<>),
+        };
+
+        private static bool IsEcucContainer(Type type) => typeof(IModuleContainer).IsAssignableFrom(type);
     }
 }
