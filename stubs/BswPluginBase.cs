@@ -13,9 +13,11 @@ using HostStandIn;
 
 namespace torneTec.SystemDesk.BSWPluginBase
 {
-    public class MessageWrapper(bool runsInteractive)
+    public class MessageWrapper
     {
-        public bool RunsInteractive { get; } = runsInteractive;
+        public MessageWrapper(bool runsInteractive)
+        {
+        }
 
         public void Submit(RawMessage message) => message.Submit();
     }
@@ -36,8 +38,6 @@ namespace torneTec.SystemDesk.BSWPluginBase
         /// <summary>The combined result of the scopes and operations inside this one; null while none reported.</summary>
         public bool? ChildResult { get; private set; }
 
-        public List<RawMessage> Errors { get; } = new();
-
         public static FeatureResultLayer Create()
         {
             current = new FeatureResultLayer { parent = current };
@@ -50,7 +50,6 @@ namespace torneTec.SystemDesk.BSWPluginBase
 
         public void ReportError(RawMessage message, bool display)
         {
-            Errors.Add(message);
             var submitted = message.Submit();
             if (display)
             {

@@ -51,16 +51,14 @@ namespace torneTec.SystemDesk.Core.Enumerations
     {
         public class ParameterLinkItem
         {
-            public LinkType LinkType { get; private init; }
-
             public object Value { get; private init; }
 
             public string Name { get; private init; }
 
-            public static ParameterLinkItem Create(LinkType linkType, object value) => new() { LinkType = linkType, Value = value };
+            public static ParameterLinkItem Create(LinkType linkType, object value) => new() { Value = value };
 
             public static ParameterLinkItem Create(LinkType linkType, string name, object value) =>
-                new() { LinkType = linkType, Value = value ?? name, Name = name };
+                new() { Value = value ?? name, Name = name };
 
             public override string ToString() => Name ?? Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture) ?? "(null)";
         }
@@ -95,14 +93,12 @@ namespace torneTec.SystemDesk.Core
 
         public Severity Severity { get; private init; }
 
-        public DialogFormat Format { get; private init; }
-
         public List<Enumerations.MessageHelper.ParameterLinkItem> Parameters { get; } = new();
 
         public List<RawMessage> Children { get; } = new();
 
         public static RawMessage CreateMessage(string plugin, int category, int group, int code, Severity severity, DialogFormat format) =>
-            new() { Plugin = plugin, Code = code, Severity = severity, Format = format };
+            new() { Plugin = plugin, Code = code, Severity = severity };
 
         public void AddParameter(Enumerations.MessageHelper.ParameterLinkItem parameter) => Parameters.Add(parameter);
 

@@ -337,7 +337,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
 {
     public interface ISwDataDefPropsHelper
     {
-        IReadOnlyList<object> Instances { get; }
     }
 
     /// <summary>The data definition properties of a signal, collected from the elements that define them, in order.</summary>
@@ -350,8 +349,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
         }
 
         public DefPropsHelper(object networkRepresentation) => instances.Add(networkRepresentation);
-
-        public IReadOnlyList<object> Instances => instances;
 
         public void AddInstance(ISystemSignal systemSignal) => instances.Add(systemSignal);
 
