@@ -348,10 +348,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     }
 
                     var nameHandler = new UniqueNameHandler();
-                    // All signal mappings and groups are registered before any name is requested
-                    // from the handler.
+                    // All signal mappings and groups, with the groups they contain, are registered
+                    // before any name is requested from the handler.
                     nameHandler.AddNamedEntities(ipduHandlers.SelectMany(ipduHandler => ipduHandler.GetAllSignalToIPduMappings()).Distinct());
-                    nameHandler.AddNamedEntities(this.pluginSupport.EcuConfigurationEntity.EcuInstanceRef.Value.AssociatedComIPduGroupRefs);                  
+                    var ipduGroups = this.pluginSupport.EcuConfigurationEntity.EcuInstanceRef.Value.AssociatedComIPduGroupRefs;
+                    nameHandler.AddNamedEntities(ipduGroups.Concat(ipduGroups.SelectMany(group => group.ContainedISignalIPduGroupRefs)).Distinct());                  
 
                     using (var comIPduGroups = new SynchronizedContainerList<IComIPduGroup>(this.comConfigurationWrapper.ComConfig.ComIPduGroup))
                     {
@@ -646,11 +647,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
             foreach (var ipduRef in ipduGroup.ISignalIPdus.Select(conditional => conditional.ISignalIPduRef.Value))
             {
-                // Dictionary.Add throws if an IPdu is already registered. An IPdu must therefore
-                // reach this method through only one group, counting groups that are both listed
-                // directly and contained as subgroups. The exception ends up in
+                // A group that is both listed directly and contained as a subgroup is reached
+                // twice; its IPdus are registered once. Dictionary.Add throws if an IPdu is
+                // already registered for another group; the exception ends up in
                 // InternalUpdateComConfiguration's general catch.
-                this.ipduToComIPduGroupDictionary.Add(ipduRef, comIpduGroupName);
+                if (!this.ipduToComIPduGroupDictionary.TryGetValue(ipduRef, out var registeredGroupName) || registeredGroupName != comIpduGroupName)
+                {
+                    this.ipduToComIPduGroupDictionary.Add(ipduRef, comIpduGroupName);
+                }
             }
 
             return comIpduGroup;
@@ -712,6 +716,15 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 // ids 0 to 2, so the first received IPdu gets 3. Changing any loop order renumbers
                 // the whole configuration.
                 comIPdu.ComIPduRxHandleId = currentHandleId++;
+            }
+
+            // References of an earlier run to groups that no longer hold this IPdu are dropped.
+            for (int i = comIPdu.ComIPduGroupRef.Count - 1; i >= 0; i--)
+            {
+                if (comIPdu.ComIPduGroupRef[i] != this.ipduToComIPduGroupDictionary.GetValueOrDefault(ipdu))
+                {
+                    comIPdu.ComIPduGroupRef.RemoveAt(i);
+                }
             }
 
             if (this.ipduToComIPduGroupDictionary.TryGetValue(ipdu, out string comIPduGroupName))
@@ -836,9 +849,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 }
                 else
                 {
-                    // When this mode has no cyclic or event timing, the existing ComTxModeFalse
+                    // When this mode has no cyclic or event timing, an existing ComTxModeFalse
                     // container at index 0 is removed.
-                    comTxIPdu.ComTxModeFalse.RemoveAt(0);
+                    if (comTxIPdu.ComTxModeFalse.Count > 0)
+                    {
+                        comTxIPdu.ComTxModeFalse.RemoveAt(0);
+                    }
                 }
 
                 if (timingSpecification.TransmissionModeDeclaration.Value.TransmissionModeTrueTiming.Value !=
@@ -858,9 +874,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 }
                 else
                 {
-                    // When this mode has no cyclic or event timing, the existing ComTxModeTrue
+                    // When this mode has no cyclic or event timing, an existing ComTxModeTrue
                     // container at index 0 is removed.
-                    comTxIPdu.ComTxModeTrue.RemoveAt(0);
+                    if (comTxIPdu.ComTxModeTrue.Count > 0)
+                    {
+                        comTxIPdu.ComTxModeTrue.RemoveAt(0);
+                    }
                 }
             }
         }
@@ -1023,6 +1042,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             {
                 comSignal.ComUpdateBitPosition = mapping.UpdateIndicationBitPosition.Value.Value;
             }
+            else
+            {
+                comSignal.ComUpdateBitPosition = null;
+            }
 
             comSignal.Description = systemSignal.SdDescription.Value;
             comSignal.SystemTemplateSystemSignalRef = mapping.AUTOSARPathName;            
@@ -1161,6 +1184,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             // has taken one. A group with three members therefore numbers them n, n+1 and n+2 and
             // itself n+3. Moving this line before the loop shifts every id that follows.
             comSignalGroup.ComHandleId = currentHandleId++;
+            comSignalGroup.ComNotification = null;
+            comSignalGroup.ComErrorNotification = null;
+            comSignalGroup.ComTimeoutNotification = null;
+            comSignalGroup.ComFirstTimeoutFactor = null;
+            comSignalGroup.ComTimeoutFactor = null;
             comSignalGroup.ComDataInvalidAction = null;
             comSignalGroup.ComInvalidNotification = null;
 

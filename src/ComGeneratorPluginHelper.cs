@@ -307,8 +307,13 @@ public static class ComGeneratorPluginHelper
 
         if (variableIRef != null)
         {
-            // This lookup may return null, which would then be used as a dictionary key here.
+            // Events whose element does not resolve on this instance are ignored.
             var foundInterfaceElementInstance = componentInstance.GetInterfaceElementInstanceFromThisInstance(variableIRef.ContextRPortRef.Value, variableIRef.TargetDataElementRef.Value);
+            if (foundInterfaceElementInstance == null)
+            {
+                return;
+            }
+
             if (!elementList.ContainsKey(foundInterfaceElementInstance))
             {
                 elementList.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
@@ -327,6 +332,11 @@ public static class ComGeneratorPluginHelper
 
             var iRef = pRef.AccessedVariable.Value.AutosarVariableIref.Value;
             var foundInterfaceElementInstance = componentInstance.GetInterfaceElementInstanceFromThisInstance(iRef.PortPrototypeRef.Value, iRef.TargetDataPrototypeRef.Value);
+            if (foundInterfaceElementInstance == null)
+            {
+                return;
+            }
+
             if (!elementList.ContainsKey(foundInterfaceElementInstance))
             {
                 elementList.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
@@ -366,7 +376,7 @@ public static class ComGeneratorPluginHelper
         // Infinite, NaN or out-of-range values map to 0 rather than throwing.
         return double.IsInfinity(value) ||
                double.IsNaN(value) ||
-               value > long.MaxValue ||
+               value >= long.MaxValue ||
                value < long.MinValue
             ? 0
             : Convert.ToInt64(value);

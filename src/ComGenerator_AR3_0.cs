@@ -553,8 +553,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             // reference stored on its IPdus and on nested groups.
             IComIPduGroup comIPduGroup = comIPduGroups.CreateOrGetContainer(ipduGroup.Name);
             string groupReference = comIPduGroup.ToString();
-            foreach(SignalIPduValue signalIPdu in (ipduGroup.IPdus).AliveTargets)
-                this.ipduToIPduGroupMappings.Add(signalIPdu, groupReference);
+            // A group reached twice, listed and contained, registers its IPdus once.
+            foreach(SignalIPduValue signalIPdu in (ipduGroup.IPdus).AliveTargets) {
+                string registeredGroupReference;
+                if (!this.ipduToIPduGroupMappings.TryGetValue(signalIPdu, out registeredGroupReference) || registeredGroupReference != groupReference)
+                    this.ipduToIPduGroupMappings.Add(signalIPdu, groupReference);
+            }
             foreach(IPduGroupValue containedGroup in (ipduGroup.ContainedIPduGroups).AliveTargets) {
                 // Recursion lets nested groups point back to their parent group. The nested group
                 // is created or updated before that reference is set.
@@ -678,7 +682,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 }
                 else {
                     // A mode without cyclic or event timing loses its container, at index 0.
-                    comIPduTx.ComTxModeFalse.RemoveAt(0);
+                    if (comIPduTx.ComTxModeFalse.Count > 0)
+                        comIPduTx.ComTxModeFalse.RemoveAt(0);
                 }
                 if (((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming != null) 
                             && ((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming.CyclicTiming != null) 
@@ -690,7 +695,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                     this.UpdateComTxModeTrue(comIPduTrue, ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming);
                 }
                 else {
-                    comIPduTx.ComTxModeTrue.RemoveAt(0);
+                    if (comIPduTx.ComTxModeTrue.Count > 0)
+                        comIPduTx.ComTxModeTrue.RemoveAt(0);
                 }
             }
             else {
@@ -951,6 +957,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                         comSignal.ComSignalDataInvalidValue = ((dataType.InvalidValue != null)        ? ComGeneratorPluginHelper.ConvertToInternalValue(dataType.InvalidValue.Value, dataType.Scaling)
                                     : 0);
                         break;
+                    case HandleInvalidTypeEnum.NotSpecified:
                     case HandleInvalidTypeEnum.None:
                         comSignal.ComSignalDataInvalidValue = ((dataType.InvalidValue != null)        ? ComGeneratorPluginHelper.ConvertToInternalValue(dataType.InvalidValue.Value, dataType.Scaling)
                                     : 0);
@@ -1091,6 +1098,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                             comSignalGroup.ComNotification = ("Rte_COMCbk_" 
                                         + comSignalGroup.GetName());
                             break;
+                        case HandleInvalidTypeEnum.NotSpecified:
                         case HandleInvalidTypeEnum.None:
                             // In contrast to single signals, the receive callback for a group in
                             // None or Substitute mode depends on IsComCallbackRequired rather than

@@ -715,10 +715,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             // map all ipdus in this group to the current com ipdu group
             foreach (var ipdu in ipduGroup.IPdus.AliveTargets.Cast<SignalIPduValue>())
             {
-                // Each IPDU may appear in only one group, reached once. A second Add throws
-                // ArgumentException, which InternalUpdateComConfiguration reports as an unhandled
-                // error.
-                ipduToIPduGroupMappings.Add(ipdu, reference);
+                // Each IPDU may appear in only one group; a group reached twice, listed and
+                // contained, registers it once. A second group throws ArgumentException, which
+                // InternalUpdateComConfiguration reports as an unhandled error.
+                string registeredReference;
+                if (!ipduToIPduGroupMappings.TryGetValue(ipdu, out registeredReference) || registeredReference != reference)
+                {
+                    ipduToIPduGroupMappings.Add(ipdu, reference);
+                }
             }
 
             // update all child groups
@@ -877,7 +881,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 else
                 {
                     // With no usable timing, any existing ComTxModeFalse container is removed.
-                    txPdu.ComTxModeFalse.RemoveAt(0);
+                    if (txPdu.ComTxModeFalse.Count > 0)
+                    {
+                        txPdu.ComTxModeFalse.RemoveAt(0);
+                    }
                 }
 
                 if ((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming != null)
@@ -896,7 +903,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 {
                     // ComTxModeTrue is removed in the same way when the true timing has no usable
                     // data.
-                    txPdu.ComTxModeTrue.RemoveAt(0);
+                    if (txPdu.ComTxModeTrue.Count > 0)
+                    {
+                        txPdu.ComTxModeTrue.RemoveAt(0);
+                    }
                 }
             }
             else
@@ -1231,6 +1241,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                         comSignal.ComInvalidNotification = null;
                         goto case HandleInvalidTypeEnum.None;
 
+                    case HandleInvalidTypeEnum.NotSpecified:
                     case HandleInvalidTypeEnum.None:
                         // The invalid value is kept only when an invalid action was set above,
                         // which happens for Notify and Replace, never for None alone.
@@ -1382,6 +1393,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                             comSignalGroup.ComInvalidNotification = null;
                             goto case HandleInvalidTypeEnum.None;
 
+                        case HandleInvalidTypeEnum.NotSpecified:
                         case HandleInvalidTypeEnum.None:
                             if (interfaceElementHandler.IsComCallbackRequired)
                             {

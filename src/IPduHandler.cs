@@ -37,8 +37,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         public List<IISignalIPdu> ReceivedIPdus { get; private set; } = [];
         public SignalHandler SignalHandler { get; private set; }
         /// <summary>
-        /// Set once a multiplexed I-PDU is met and never cleared. Such an I-PDU is still looked up
-        /// below, but AddIPdu drops it because it is not a signal I-PDU.
+        /// Set once a multiplexed I-PDU is met and never cleared. Such an I-PDU is skipped.
         /// </summary>
         public bool MultiplexedIPduIgnored { get; private set; }
 
@@ -66,6 +65,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                 if (pduToFrameMapping.PduRef.Value is IMultiplexedIPdu)
                                 {
                                     MultiplexedIPduIgnored = true;
+                                    continue;
                                 }
 
                                 // Only the first matching PDU triggering is checked. Other
@@ -192,7 +192,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         /// <param name="ecu">Ecu instance</param>
         private bool IsAnySignalTriggered(IPduTriggering pduTriggering, IEcuInstance ecu)
         {
-            // Non-signal PDUs, such as multiplexed ones, never count as triggered. The caller then
+            // Non-signal PDUs, such as container ones, never count as triggered. The caller then
             // reports that no signal triggering exists.
             if (pduTriggering.IPduRef.Value is not IISignalIPdu signalIPdu)
                 return false;

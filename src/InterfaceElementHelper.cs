@@ -493,12 +493,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     {
                         for (int j = 0; j < applSubElements.Count; ++j)
                         {
-                            // Every matching position is yielded; names are expected to be unique,
-                            // otherwise one segment would give several indices.
+                            // The first matching position is yielded; the search then goes on one
+                            // level down with the next segment.
                             if (name.Equals(applSubElements[j].ShortName.Value))
                             {
                                 applSubElements = GetSubElementsOfApplicationDataType(applSubElements[j].TypeTref.Value).ToList();
                                 yield return j;
+                                break;
                             }
                         }
                     }
@@ -510,6 +511,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                             {
                                 implSubElements = implSubElements[j].ResolveReference().SubElements.ToList();
                                 yield return j;
+                                break;
                             }
                         }
                     }
@@ -750,9 +752,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
             foreach (var mapping in dataMapping)
             {
-                // Assumes each signal group mapping holds an element mapping for this system
-                // signal; when there is none, mappedSystemSignal is null and the next line throws.
+                // Signal group mappings without an element mapping for this system signal are
+                // passed over.
                 var mappedSystemSignal = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
+                if (mappedSystemSignal == null)
+                {
+                    continue;
+                }
+
                 DataTypeHelper foundHelper = null;
 
                 var applicationElement = mappedSystemSignal.GetApplicationCompositeElement();
@@ -903,6 +910,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             foreach (var mapping in dataMapping)
             {
                 var mappedSystemSignal = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
+                if (mappedSystemSignal == null)
+                {
+                    continue;
+                }
+
                 DataTypeHelper foundHelper = null;
 
                 var applicationElement = mappedSystemSignal.GetApplicationCompositeElement();

@@ -560,7 +560,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 			var groupSignalsCount = 1;
 			if (signalGroup != null)
 			{
-				groupSignalsCount = signalGroup.SystemSignals.Count;
+				// One entry per alive group signal, as CreateInitValuesFromSystemSignals made them.
+				groupSignalsCount = this.GroupSignalInitValues.Count;
 			}
 
 			// Merge priority per slot: output-side connection value, then input-side value, else
@@ -569,8 +570,6 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 			{
 				if (connectionInitValues[i] != null)
 				{
-					// Assumes GroupSignalInitValues has one entry per group signal; AliveTargets
-					// filtering in CreateInitValuesFromSystemSignals can leave it shorter.
 					this.GroupSignalInitValues[i] = connectionInitValues[i];
 				}
 				else if (groupSignalInitValues[i] != null)
@@ -691,10 +690,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 					}
 					else
 					{
-						if (structElement.DataType.GroupMappingIndex >= 0)
+						// Members past the end of SignalGroupOrder are skipped, as in the array
+						// branches.
+						if (structElement.DataType.GroupMappingIndex >= 0 && structElement.DataType.GroupMappingIndex < signalGroupOrder.Count)
 						{
-							// No bounds check here against SignalGroupOrder, unlike the array
-							// branches.
 							var mappingIndex = signalGroupOrder[structElement.DataType.GroupMappingIndex];
 							if (mappingIndex >= 0)
 							{

@@ -36,7 +36,7 @@ public class ComConfigurationTests
             "PduTx1 SEND size 8 rx - group /Com/ComConfig/Ecu1_AllIPdus pdu /EcuC/PduCollection/PduTx1",
             "PduTx2 SEND size 5 rx - group /Com/ComConfig/Ecu1_AllIPdus pdu /EcuC/PduCollection/PduTx2",
             "PduRx1 RECEIVE size 4 rx 4 group /Com/ComConfig/Ecu1_AllIPdus pdu /EcuC/PduCollection/PduRx1",
-            "PduRx2 RECEIVE size 4 rx 8 group /Com/ComConfig/Ecu1_AllIPdus pdu /EcuC/PduCollection/PduRx2",
+            "PduRx2 RECEIVE size 4 rx 8 group /Com/ComConfig/Ecu1_DiagIPdus pdu /EcuC/PduCollection/PduRx2",
         ], com.ComConfig.ComIPdu.Select(p =>
             $"{p.GetName()} {p.ComIpduDirection} size {p.ComIPduSize} rx {p.ComIPduRxHandleId?.ToString() ?? "-"} group {string.Join(",", p.ComIPduGroupRef)} pdu {p.PduIdRef}"));
         Assert.Equal("PERIODIC offset 2 period 10 repetitions - factor - minimum delay -", TxMode(com, "PduTx1"));
@@ -186,16 +186,47 @@ public class ComConfigurationTests
     [Fact]
     public void GroupReferencesKeepOnlyTheContainingGroups()
     {
-        var (input, _) = Host.Sample();
+        var (input, model) = Host.Sample();
         var groups = input.Com().ComConfig.ComIPduGroup;
         groups.AddNew("Ecu1_AllIPdus").ComIPduGroupGroupRef.Add("/Com/ComConfig/OldGroup");
         groups.AddNew("Ecu1_DiagIPdus").ComIPduGroupGroupRef.Add("/Com/ComConfig/OldGroup");
 
         Host.Run(input, Job);
+        // PduRx2 moves from the contained group to the containing one.
+        var subIPdus = (List<IISignalIPduRefConditional>)model.Get<IISignalIPduGroup>("grpSub").ISignalIPdus;
+        ((List<IISignalIPduRefConditional>)model.Get<IISignalIPduGroup>("grpAll").ISignalIPdus).AddRange(subIPdus);
+        subIPdus.Clear();
         Host.Run(input, Job);
 
         Assert.Empty(Named(groups, "Ecu1_AllIPdus").ComIPduGroupGroupRef);
         Assert.Equal(["/Com/ComConfig/Ecu1_AllIPdus"], Named(groups, "Ecu1_DiagIPdus").ComIPduGroupGroupRef);
+        Assert.Equal(["/Com/ComConfig/Ecu1_AllIPdus"], Named(input.Com().ComConfig.ComIPdu, "PduRx2").ComIPduGroupRef);
+    }
+
+    [Fact]
+    public void ContainedGroupThatTheEcuDoesNotListIsConfiguredUnderItsName()
+    {
+        var (input, model) = Host.Sample();
+        ((List<IISignalIPduGroup>)model.Get<IEcuInstance>("ecu").AssociatedComIPduGroupRefs).Remove(model.Get<IISignalIPduGroup>("grpSub"));
+
+        Host.Run(input, Job);
+
+        var config = input.Com().ComConfig;
+        Assert.Equal(["Ecu1_AllIPdus", "Ecu1_DiagIPdus"], config.ComIPduGroup.Select(g => g.GetName()));
+        Assert.Equal(["/Com/ComConfig/Ecu1_DiagIPdus"], Named(config.ComIPdu, "PduRx2").ComIPduGroupRef);
+    }
+
+    [Fact]
+    public void SecondRunClearsTheUpdateBitOfASignalWhoseMappingLostIt()
+    {
+        var (input, model) = Host.Sample();
+        Mapping(model, "PduRx1", "RxSig8_Map").UpdateIndicationBitPosition.Set(30);
+        Host.Run(input, Job);
+        Mapping(model, "PduRx1", "RxSig8_Map").UpdateIndicationBitPosition.Set(null);
+
+        Host.Run(input, Job);
+
+        Assert.Null(Named(input.Com().ComConfig.ComSignal, "ComRxSig8_Map").ComUpdateBitPosition);
     }
 
     [Fact]

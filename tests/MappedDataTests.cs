@@ -1,11 +1,14 @@
 using HostStandIn;
 using torneTec.CmnEcuConfigBaseServices;
+using torneTec.SystemDesk.Core.Enumerations;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.DataMapping;
 using torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.DsSim_4_1_2.Com;
@@ -45,6 +48,73 @@ public class MappedDataTests
         Assert.Equal((EnumComDataInvalidAction.NOTIFY, "Rte_COMCbkInv_ComRxGroup_Map", "Rte_COMCbkTErr_ComRxGroup_Map"), (group.ComDataInvalidAction.Value, group.ComInvalidNotification, group.ComErrorNotification));
         Assert.Equal(6L, group.ComTimeoutFactor);
         Assert.Equal([(7L, 255L), (300L, 65535L)], group.ComGroupSignal.Select(s => (s.ComSignalInitValue.Value, s.ComSignalDataInvalidValue.Value)));
+    }
+
+    [Fact]
+    public void EventsOfElementsThatDoNotResolveOnTheirComponentAreIgnored()
+    {
+        var (input, model) = Host.Sample();
+        // The send point and a second receive event name ports of the root composition, not of their components.
+        model.Get<IVariableAccess>("dspTx").AccessedVariable.Value.AutosarVariableIref.Value.PortPrototypeRef.Set(model.Get<IPPortPrototype>("c_PpTx"));
+        var runRx = model.Get<IRunnableEntity>("runRx");
+        var received = Entity.Create<IDataReceivedEvent>(runRx.Owner);
+        received.StartOnEventRef.Set(runRx);
+        received.DataIref.Set(Entity.Create<IRVariableInAtomicSwcInstanceRef>(received));
+        received.DataIref.Value.ContextRPortRef.Set(model.Get<IRPortPrototype>("c_RpSpeed"));
+        received.DataIref.Value.TargetDataElementRef.Set(model.Get<IVariableDataPrototype>("de_Speed"));
+        ((List<IRTEEvent>)((ISwcInternalBehavior)runRx.Owner).Events).Add(received);
+
+        Host.Run(input, Update);
+
+        Assert.DoesNotContain(MessageLog.Entries, e => e.Message.Severity == Severity.Error);
+        Assert.Equal("Rte_COMCbk_ComRxSig16_Map", Signal(input.Com(), "ComRxSig16_Map").ComNotification);
+    }
+
+    [Fact]
+    public void GroupSignalsAreFoundInTheSignalGroupMappingThatMapsThem()
+    {
+        var (input, model) = Host.Sample();
+        // The record's second member is mapped by a second signal group mapping of its own.
+        var system = model.Get<ISystem>("sys");
+        var first = system.DataMappings.OfType<ISenderReceiverToSignalGroupMapping>().Single();
+        var second = Entity.Create<ISenderReceiverToSignalGroupMapping>(system);
+        second.DataElementIref.Set(first.DataElementIref.Value);
+        second.SystemSignalGroupRef.Set(first.SystemSignalGroupRef.Value);
+        var elementMappings = (List<ISenderRecCompositeElementMapping>)first.ElementMappings;
+        ((List<ISenderRecCompositeElementMapping>)second.ElementMappings).Add(elementMappings[1]);
+        elementMappings.RemoveAt(1);
+        ((List<IDataMapping>)system.DataMappings).Add(second);
+
+        Host.Run(input, Update);
+
+        Assert.DoesNotContain(MessageLog.Entries, e => e.Message.Severity == Severity.Error);
+        Assert.Equal([(7L, 255L), (300L, 65535L)], input.Com().ComConfig.ComSignalGroup.Single().ComGroupSignal.Select(s => (s.ComSignalInitValue.Value, s.ComSignalDataInvalidValue.Value)));
+    }
+
+    [Fact]
+    public void SecondRunWithoutAliveTimeoutClearsTheTimeoutOfTheSignalGroup()
+    {
+        var (input, model) = Host.Sample();
+        Host.Run(input, Update); // The group starts with a timeout factor and the timeout and error callbacks.
+        model.Get<IRPortPrototype>("r_RpRec").RequiredComSpecs.OfType<INonqueuedReceiverComSpec>().Single().AliveTimeout.Set(null);
+
+        Host.Run(input, Update);
+
+        var group = input.Com().ComConfig.ComSignalGroup.Single();
+        Assert.Equal((null, null, null, null), (group.ComTimeoutFactor, group.ComFirstTimeoutFactor, group.ComTimeoutNotification, group.ComErrorNotification));
+        Assert.Equal(("Rte_COMCbk_ComRxGroup_Map", "Rte_COMCbkInv_ComRxGroup_Map"), (group.ComNotification, group.ComInvalidNotification));
+    }
+
+    [Fact]
+    public void InvalidValueBeyondTheLongRangeIsWrittenAsZero()
+    {
+        var (input, model) = Host.Sample();
+        ((INumericalValueSpecification)model.Get<IImplementationDataType>("idt_uint8").InvalidValue).Value.Set(long.MaxValue);
+
+        Host.Run(input, Update);
+
+        Assert.DoesNotContain(MessageLog.Entries, e => e.Message.Severity == Severity.Error);
+        Assert.Equal(0L, input.Com().ComConfig.ComSignalGroup.Single().ComGroupSignal.First().ComSignalDataInvalidValue);
     }
 
     [Fact]
