@@ -33,13 +33,10 @@ using torneTec.SystemDesk.SystemAnalysis.InstanceStructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IAdaptableEntity = torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors.IAdaptableEntity;
 using IBaseElement = torneTec.SystemDesk.DomainModel.EntityFoundation.Core.IBaseElement;
 using IDataMapping = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.DataMapping.IDataMapping;
-using IIdentifiable = torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable;
 using IIPdu = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IIPdu;
 using IISignal = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IISignal;
-using IISignalGroup = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IISignalGroup;
 using IISignalIPdu = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IISignalIPdu;
 using IISignalIPduGroup = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IISignalIPduGroup;
 using IISignalToIPduMapping = torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IISignalToIPduMapping;
@@ -119,10 +116,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         }
 
         /// <summary>
-        /// Creates the ComM module configuration
+        /// Creates the Com BSW component
         /// </summary>
         /// <param name="bswPluginInput">Input class for the method call</param>
-        /// <returns>ResultClass to submit the ComM component structure</returns>
+        /// <returns>ResultClass to submit the Com component structure</returns>
         public static IPluginResults UpdateComComponent(IBswPluginInput bswPluginInput)
         {
             if (bswPluginInput == null)
@@ -162,7 +159,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 {
                     if (ecuC.EcucPduCollection.Count > 0)
                     {
-                        var unusedPduTypes = new List<IBaseElement>();
+                        var unsupportedPdus = new List<IBaseElement>();
                         // Only the first PDU collection of EcuC is used.
                         globalPdus = new Dictionary<IIPdu, IPdu>(ecuC.EcucPduCollection[0].Pdu.Count);
 
@@ -192,20 +189,20 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                     }
                                     else
                                     {
-                                        if (!unusedPduTypes.Contains(mapping.PduRef.Value))
+                                        if (!unsupportedPdus.Contains(mapping.PduRef.Value))
                                         {
-                                            unusedPduTypes.Add(mapping.PduRef.Value);
+                                            unsupportedPdus.Add(mapping.PduRef.Value);
                                         }
                                     }
                                 }
                             }
                         }
 
-                        if (unusedPduTypes.Any())
+                        if (unsupportedPdus.Any())
                         {
                             RawMessage errorMessage = ComGeneratorPluginMessages.UnsupportedPduTypesFound();
 
-                            foreach (IBaseElement element in unusedPduTypes)
+                            foreach (IBaseElement element in unsupportedPdus)
                             {
                                 messageWrapper.Submit(ComGeneratorPluginMessages.PduTypeIsNotSupportedMessage(element));
                             }
@@ -234,16 +231,16 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     this.rootComponentInstance = new ComponentInstance(rootSoftwareComposition);
                     this.pluginSupport.ReportProgress(Properties.Resources.UpdatingComConfigurationProgressBarString, 0);
 
-                    var setRootContext = ComGeneratorPluginMessages.UpdateComStartedInfoMessage(this.comModuleConfiguration).Submit();
-                    if (setRootContext != null)
+                    var startedMessage = ComGeneratorPluginMessages.UpdateComStartedInfoMessage(this.comModuleConfiguration).Submit();
+                    if (startedMessage != null)
                     {
                         if (runsInteractive)
                         {
-                            setRootContext.SetAsRootContext();
+                            startedMessage.SetAsRootContext();
                         }
                         else
                         {
-                            setRootContext.SetAsContext();
+                            startedMessage.SetAsContext();
                         }
                         // The flag ensures that the finally block only removes a context this
                         // method has actually pushed.
@@ -271,8 +268,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 this.pluginSupport.ReportProgress(Properties.Resources.UpdatingComConfigurationProgressBarString, 100);
             }            
             // This is reached only when no exception escaped.
-            var returnValue = new PluginResults { Modules = new List<IModule> { this.comConfigurationWrapper } };
-            return returnValue;
+            return new PluginResults { Modules = new List<IModule> { this.comConfigurationWrapper } };
         }
 
         private void InternalUpdateComConfiguration()
@@ -524,32 +520,32 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
                 // Implementation, behavior, entities, entries and events are created or reused by
                 // name, so repeated runs update the same elements instead of adding duplicates.
-                IBswImplementation bswImplemenation = BswcHelper.CreateOrGetBswImplementation(this.comModuleConfiguration);
-                IBswInternalBehavior ib = bswImplemenation.BehaviorRef.Value;
-                IBswSchedulableEntity be1 = ComGenerator.CreateOrGetBswSchedulableEntity(ib, "Com_MainFunctionRx");
-                IBswSchedulableEntity be2 = ComGenerator.CreateOrGetBswSchedulableEntity(ib, "Com_MainFunctionTx");
+                IBswImplementation bswImplementation = BswcHelper.CreateOrGetBswImplementation(this.comModuleConfiguration);
+                IBswInternalBehavior internalBehavior = bswImplementation.BehaviorRef.Value;
+                IBswSchedulableEntity rxMainFunctionEntity = ComGenerator.CreateOrGetBswSchedulableEntity(internalBehavior, "Com_MainFunctionRx");
+                IBswSchedulableEntity txMainFunctionEntity = ComGenerator.CreateOrGetBswSchedulableEntity(internalBehavior, "Com_MainFunctionTx");
 
-                IBswModuleEntry bs1 = BswcHelper.CreateOrGetBswEntry(ib, "Com_MainFunctionRx");
+                IBswModuleEntry rxMainFunctionEntry = BswcHelper.CreateOrGetBswEntry(internalBehavior, "Com_MainFunctionRx");
                 // The Rx main function gets service id 24 and the Tx main function gets 25.
-                ComGenerator.SetBswModuleEntryProperties(bs1, 24);
-                be1.ImplementedEntryRef.Set(bs1);
-                IBswModuleEntry bs2 = BswcHelper.CreateOrGetBswEntry(ib, "Com_MainFunctionTx");
-                ComGenerator.SetBswModuleEntryProperties(bs2, 25);
-                be2.ImplementedEntryRef.Set(bs2);
+                ComGenerator.SetBswModuleEntryProperties(rxMainFunctionEntry, 24);
+                rxMainFunctionEntity.ImplementedEntryRef.Set(rxMainFunctionEntry);
+                IBswModuleEntry txMainFunctionEntry = BswcHelper.CreateOrGetBswEntry(internalBehavior, "Com_MainFunctionTx");
+                ComGenerator.SetBswModuleEntryProperties(txMainFunctionEntry, 25);
+                txMainFunctionEntity.ImplementedEntryRef.Set(txMainFunctionEntry);
                 
                 double rxTimeBase = this.GetComRxTimebase();
                 double txTimeBase = this.GetComTxTimebase();
 
                 // The event periods are the current Com time bases, read after any fallback to
                 // 0.01.
-                IBswTimingEvent be = ComGenerator.CreateOrGetBswTimingEvent(ib, "Com_MainFunctionTx_Event", txTimeBase);
-                IBswTimingEvent be3 = ComGenerator.CreateOrGetBswTimingEvent(ib, "Com_MainFunctionRx_Event", rxTimeBase);
+                IBswTimingEvent txTimingEvent = ComGenerator.CreateOrGetBswTimingEvent(internalBehavior, "Com_MainFunctionTx_Event", txTimeBase);
+                IBswTimingEvent rxTimingEvent = ComGenerator.CreateOrGetBswTimingEvent(internalBehavior, "Com_MainFunctionRx_Event", rxTimeBase);
                 // Each timing event is wired to its own main function: the Tx event starts the Tx
                 // entity and the Rx event starts the Rx entity.
-                be.StartsOnEventRef.Set(be2);
-                be3.StartsOnEventRef.Set(be1);
+                txTimingEvent.StartsOnEventRef.Set(txMainFunctionEntity);
+                rxTimingEvent.StartsOnEventRef.Set(rxMainFunctionEntity);
 
-                pluginSupport.GenerateEventMapping(bswImplemenation, be, be3);
+                pluginSupport.GenerateEventMapping(bswImplementation, txTimingEvent, rxTimingEvent);
 
                 // The overall result follows the child results reported during event mapping.
                 if (!(bool)internalScope.ChildResult)
@@ -561,8 +557,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     internalScope.ReportSuccess();
                 }
 
-                var returnValue = new PluginResults();
-                return returnValue;
+                return new PluginResults();
             }
         }
 
@@ -582,23 +577,23 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             }
         }
 
-        private static IBswSchedulableEntity CreateOrGetBswSchedulableEntity(IBswInternalBehavior ib, string bswSchedulableEntityName)
+        private static IBswSchedulableEntity CreateOrGetBswSchedulableEntity(IBswInternalBehavior internalBehavior, string bswSchedulableEntityName)
         {
             // Lookup is by exact, case-sensitive short name.
-            IBswSchedulableEntity result = ib.Entitys.OfType<IBswSchedulableEntity>().FirstOrDefault(r => r.ShortName.Value.Equals(bswSchedulableEntityName, StringComparison.InvariantCulture));
+            IBswSchedulableEntity result = internalBehavior.Entitys.OfType<IBswSchedulableEntity>().FirstOrDefault(r => r.ShortName.Value.Equals(bswSchedulableEntityName, StringComparison.InvariantCulture));
             if (result != null)
             {
                 return result;
             }
 
-            result = ib.Entitys.AddNewBswSchedulableEntity();
-            result.ShortName.Set(ElementNameHelper.CreateNewDefaultName(ib, bswSchedulableEntityName));
+            result = internalBehavior.Entitys.AddNewBswSchedulableEntity();
+            result.ShortName.Set(ElementNameHelper.CreateNewDefaultName(internalBehavior, bswSchedulableEntityName));
             return result;
         }
 
-        private static IBswTimingEvent CreateOrGetBswTimingEvent(IBswInternalBehavior ib, string bswTimingEventName, double period)
+        private static IBswTimingEvent CreateOrGetBswTimingEvent(IBswInternalBehavior internalBehavior, string bswTimingEventName, double period)
         {
-            IBswTimingEvent result = ib.Events.OfType<IBswTimingEvent>().FirstOrDefault(e => e.ShortName.Value.Equals(bswTimingEventName, StringComparison.InvariantCulture));
+            IBswTimingEvent result = internalBehavior.Events.OfType<IBswTimingEvent>().FirstOrDefault(e => e.ShortName.Value.Equals(bswTimingEventName, StringComparison.InvariantCulture));
             if (result != null)
             {
                 // An existing event keeps its name and only has its period refreshed.
@@ -606,8 +601,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 return result;
             }
 
-            result = ib.Events.AddNewBswTimingEvent();
-            result.ShortName.Set(ElementNameHelper.CreateNewDefaultName(ib, bswTimingEventName));
+            result = internalBehavior.Events.AddNewBswTimingEvent();
+            result.ShortName.Set(ElementNameHelper.CreateNewDefaultName(internalBehavior, bswTimingEventName));
             result.Period.Set(period);
             return result;
         }
@@ -630,13 +625,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     comSubGroup.ComIPduGroupGroupRef.Add(comIpduGroupName);
                 }
 
-                if (!this.requiredGroupReferences.TryGetValue(comSubGroup, out var list))
+                if (!this.requiredGroupReferences.TryGetValue(comSubGroup, out var parentGroupNames))
                 {
-                    list = new List<string>();
-                    this.requiredGroupReferences.Add(comSubGroup, list);
+                    parentGroupNames = new List<string>();
+                    this.requiredGroupReferences.Add(comSubGroup, parentGroupNames);
                 }
 
-                list.Add(comIpduGroupName);
+                parentGroupNames.Add(comIpduGroupName);
             }
         }
 
@@ -741,7 +736,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
             // This list is filled by UpdateComSignalGroup and read by the signal loop below, so it
             // must be created before the group loop runs and shared by both loops.
-            var groupSignals = new List<IISignalToIPduMapping>();
+            var groupSignalMappings = new List<IISignalToIPduMapping>();
 
             using (SynchronizedReferenceList comIpduSignalGroupRef = new SynchronizedReferenceList(comIPdu.ComIPduSignalGroupRef))
             {
@@ -760,7 +755,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                             new InterfaceElementHelper(this.messageWrapper, this.rootComponentInstance,
                                 groupMapping, mappingList);
 
-                        this.UpdateComSignalGroup(comSignalGroup, groupMapping, groupSignals, signalGroupInterfaceElementHelper,
+                        this.UpdateComSignalGroup(comSignalGroup, groupMapping, groupSignalMappings, signalGroupInterfaceElementHelper,
                             isSender, nameHandler);
                         CreateAndSetComNotification(comSignalGroup, signalGroupInterfaceElementHelper);
                     }
@@ -772,7 +767,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 foreach (var signalMapping in
                          ipdu.ISignalToPduMappings.Where(m => m.ISignalRef.Value != null))
                 {
-                    if (!groupSignals.Contains(signalMapping) && signalMapping.ISignalRef.Value.SystemSignalRef.Value != null)
+                    if (!groupSignalMappings.Contains(signalMapping) && signalMapping.ISignalRef.Value.SystemSignalRef.Value != null)
                     {
                         string comSignalName = "Com" + nameHandler.GetComSignalName(signalMapping);
                         IComSignal comSignal = comSignalList.CreateOrGetContainer(comSignalName);
@@ -1017,8 +1012,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                 if (initValue.HasValue)
                                 {
                                     // According to AUTOSAR spec COM should round instead of truncate.
-                                    long convertedInitValue = (long)Math.Round(initValue.Value);
-                                    comSignal.ComSignalInitValue = convertedInitValue;
+                                    comSignal.ComSignalInitValue = (long)Math.Round(initValue.Value);
                                 }
                             }
                         }
@@ -1073,7 +1067,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     comSignal.ComFirstTimeoutFactor = timingFactor;
                     comSignal.ComTimeoutFactor = timingFactor;
                 }
-                else if (0.0.Equals(timeout))
+                else if (timeout == 0.0)
                 {
                     comSignal.ComNotification = "Rte_COMCbkTAck_" + comSignal.GetName();
                     comSignal.ComErrorNotification = "Rte_COMCbkTErr_" + comSignal.GetName();
@@ -1225,7 +1219,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                         // UpdateComSignalGroup.
                         return;
                     }
-                    else if (0.0.Equals(timeout))
+                    else if (timeout == 0.0)
                     {
                         comSignalGroup.ComNotification = "Rte_COMCbkTAck_" + comSignalGroup.GetName();
                         comSignalGroup.ComErrorNotification = "Rte_COMCbkTErr_" + comSignalGroup.GetName();
@@ -1412,8 +1406,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     if (convertedValue.HasValue)
                     {
                         // According to AUTOSAR spec COM should round instead of truncate.
-                        long convertedInitValue = (long)Math.Round(convertedValue.Value);
-                        groupSignal.ComSignalInitValue = convertedInitValue;
+                        groupSignal.ComSignalInitValue = (long)Math.Round(convertedValue.Value);
                     }
                 }
             }
@@ -1684,9 +1677,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         private double GetComRxTimebase()
         {
             double returnValue;
-            if (ComGeneratorPluginHelper.CheckOptionalContainer<IComTimeBase>(comConfigurationWrapper.ComGeneral.ComTimeBase, out var baseValue))
+            if (ComGeneratorPluginHelper.CheckOptionalContainer<IComTimeBase>(comConfigurationWrapper.ComGeneral.ComTimeBase, out var comTimebase))
             {
-                returnValue = baseValue.ComRxTimeBase;
+                returnValue = comTimebase.ComRxTimeBase;
             }
             else
             {
@@ -1706,9 +1699,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         private double GetComTxTimebase()
         {
             double returnValue;
-            if (ComGeneratorPluginHelper.CheckOptionalContainer<IComTimeBase>(comConfigurationWrapper.ComGeneral.ComTimeBase, out var baseValue))
+            if (ComGeneratorPluginHelper.CheckOptionalContainer<IComTimeBase>(comConfigurationWrapper.ComGeneral.ComTimeBase, out var comTimebase))
             {
-                returnValue = baseValue.ComTxTimeBase;
+                returnValue = comTimebase.ComTxTimeBase;
             }
             else
             {
@@ -1729,7 +1722,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         /// Creates a dictionary with a mapping between SystemSignals and their mappings
         /// </summary>
         /// <param name="rootComponentInstance">Component instance that builds the basis</param>
-        /// <returns>Dictionary with with a mapping between SystemSignals and their mappings</returns>
+        /// <returns>Dictionary with a mapping between SystemSignals and their mappings</returns>
         private static Dictionary<IARElement, List<IDataMapping>> CreateSystemSignalToMappingDictionary(ComponentInstance rootComponentInstance)
         {
             Dictionary<IARElement, List<IDataMapping>> systemSignalToMappingDictionary = new Dictionary<IARElement, List<IDataMapping>>();
@@ -1774,9 +1767,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 return EnumComSignalType.UINT8_N;
             }
 
-            ISwBaseType bt = dataType.GetBaseType();
+            ISwBaseType baseType = dataType.GetBaseType();
 
-            if (bt == null)
+            if (baseType == null)
             {
                 // Without a base type, the short name of a platform type decides the COM type.
                 // Unknown names become byte arrays.
@@ -1807,14 +1800,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             }
 
             uint baseTypeSize = ComGeneratorPluginHelper.GetBaseTypeSize(dataType);
-            return ComGenerator.ConvertBaseTypeToComType(bt, baseTypeSize);
+            return ComGenerator.ConvertBaseTypeToComType(baseType, baseTypeSize);
         }
 
         private static IImplementationDataTypeContent GetBaseIdt(IImplementationDataTypeContent dataType)
         {
             dataType = dataType.ResolveReference();
             // Nested arrays are unwrapped one level per pass until a non-array type remains.
-            while ("ARRAY".Equals(dataType.Category.Value, System.StringComparison.InvariantCulture))
+            while ("ARRAY".Equals(dataType.Category.Value, StringComparison.InvariantCulture))
             {
                 dataType = dataType.GetArrayElement().ResolveReference();
             }
