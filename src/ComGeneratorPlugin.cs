@@ -1,7 +1,6 @@
 using torneTec.CmnEcuConfigBaseServices;
 using torneTec.SystemDesk.BSWPluginBase.PluginInterface;
 using torneTec.SystemDesk.BSWPluginBase.PluginInterface.MenuEntries;
-using torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin;
 
 namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin;
 

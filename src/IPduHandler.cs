@@ -71,18 +71,18 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                 // Only the first matching PDU triggering is checked. Other
                                 // triggerings of the same PDU on this frame that reach the ECU are
                                 // not considered.
-                                IPduTriggering processedPduMapping = GetIPduTriggeringsForEcu(
+                                IPduTriggering pduTriggering = GetIPduTriggeringsForEcu(
                                     pduToFrameMapping.PduRef.Value,
                                     triggering,
                                     ecuInstance).FirstOrDefault();
 
                                 // No PDU triggering of this frame reaches the ECU's ports, so the
                                 // PDU is skipped silently without a message.
-                                if (processedPduMapping != null)
+                                if (pduTriggering != null)
                                 {
                                     // Direction comes from the frame port. Any value other than
                                     // OUT, including IN, counts as received.
-                                    if (IsAnySignalTriggered(processedPduMapping, ecuInstance))
+                                    if (IsAnySignalTriggered(pduTriggering, ecuInstance))
                                         AddIPdu(pduToFrameMapping.PduRef.Value, framePort.CommunicationDirection.Value == CommunicationDirectionTypeEnum.OUT);
                                     else
                                         ComGeneratorPluginMessages.NoSignalTriggeringExistsForIPduMessage(pduToFrameMapping.PduRef.Value).Submit();
@@ -127,7 +127,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
         /// <summary>
         /// Get all IPdu triggerings that are connected to both:
-        /// - the provided frameTriggering (by checking the processedPdu reference), and
+        /// - the provided frameTriggering (by checking the pdu reference), and
         /// - the provided ECU (by checking the IPduPortRefs references)
         /// </summary>
         /// <param name="pdu">Reference pdu to be used when searching for the IPduTriggering</param>
@@ -165,7 +165,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         /// <param name="pduTriggering">PDU triggering used to filter out possible candidates, i.e. signal triggerings that do not exist in this pdu triggering</param>
         /// <param name="ecu">ECU used to filter out possible candidates, i.e. signal triggerings that are not connected to any port of the provided ECU</param>
         /// <returns>Enumerable of all matching ISignalTriggerings</returns>
-        private IEnumerable<IISignalTriggering> GetIsignalTriggeringsForEcu(IFibexElement iSignalOrGroup, IPduTriggering pduTriggering, IEcuInstance ecu)
+        private IEnumerable<IISignalTriggering> GetISignalTriggeringsForEcu(IFibexElement iSignalOrGroup, IPduTriggering pduTriggering, IEcuInstance ecu)
         {
             // The channel is taken from the PDU triggering's owner, which the cast requires to be
             // a physical channel.
@@ -202,9 +202,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 // comparison can only match triggerings whose signal or group reference is also
                 // unresolved.
                 IFibexElement iSignalOrGroup = signalMap.ISignalRef.Value ?? (IFibexElement)signalMap.ISignalGroupRef.Value;
-                var t = GetIsignalTriggeringsForEcu(iSignalOrGroup, pduTriggering, ecu);
+                var signalTriggerings = GetISignalTriggeringsForEcu(iSignalOrGroup, pduTriggering, ecu);
                 // Stops at the first mapping that has a triggering toward the ECU.
-                if (t.Any())
+                if (signalTriggerings.Any())
                     return true;
             }
             return false;

@@ -106,8 +106,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                 }
                                 else
                                 {
-                                    var tempInterfaceElement = interfaceElement.DirectlyConnectedElements.FirstOrDefault(e => e.Interface.Port.Component.CompositionType == null);
-                                    swComponentType = tempInterfaceElement != null ? tempInterfaceElement.Interface.Port.Component.Type : null;
+                                    var connectedAtomicElement = interfaceElement.DirectlyConnectedElements.FirstOrDefault(e => e.Interface.Port.Component.CompositionType == null);
+                                    swComponentType = connectedAtomicElement != null ? connectedAtomicElement.Interface.Port.Component.Type : null;
                                 }
 
                                 implementationDataType = swComponentType?.TryGetIdtForDataPrototype(variableDataPrototype);
@@ -156,7 +156,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
             // Runs after IsDataElement is set, because the extraction casts each receiver com spec
             // to the nonqueued or queued kind depending on that flag.
-            ExtractPropertiesFromElements(GetComSignalGroupName(mapping));
+            ExtractPropertiesFromElements(GetComSignalName(mapping));
         }
 
         public bool IsMapped
@@ -413,7 +413,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         /// </summary>
         public IConstantValueHelper GetInitValue()
         {
-            return dataTypeHelpers.Where(h => IsValidSkalarValue(h.InitValue))
+            return dataTypeHelpers.Where(h => IsValidScalarValue(h.InitValue))
                                   .Select(h => h.InitValue)
                                   .FirstOrDefault();
         }
@@ -578,10 +578,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 case DataTypePolicyEnum.NetworkRepresentation:
                     // Under the network representation policy the first helper that carries one is
                     // used; any other policy returns null.
-                    var conditional = dataTypeHelpers.Where(h => h.NetworkRepresentation != null).FirstOrDefault();
-                    if (conditional != null)
+                    var dataTypeHelper = dataTypeHelpers.Where(h => h.NetworkRepresentation != null).FirstOrDefault();
+                    if (dataTypeHelper != null)
                     {
-                        return new DefPropsHelper(conditional.NetworkRepresentation);
+                        return new DefPropsHelper(dataTypeHelper.NetworkRepresentation);
                     }
 
                     break;
@@ -656,17 +656,17 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             return null;
         }
 
-        private bool IsValidSkalarValue(IConstantValueHelper valueHelper)
+        private bool IsValidScalarValue(IConstantValueHelper valueHelper)
         {
             if (valueHelper == null)
             {
                 return false;
             }
 
-            return IsValidSkalarValue(valueHelper.ThisValue());
+            return IsValidScalarValue(valueHelper.ThisValue());
         }
 
-        private bool IsValidSkalarValue(IValueSpecification valueSpecification)
+        private bool IsValidScalarValue(IValueSpecification valueSpecification)
         {
             if (valueSpecification == null)
             {
@@ -748,28 +748,28 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 return null;
             }
 
-            var dataMapping = dataMappings.OfType<ISenderReceiverToSignalGroupMapping>();
+            var signalGroupMappings = dataMappings.OfType<ISenderReceiverToSignalGroupMapping>();
 
-            foreach (var mapping in dataMapping)
+            foreach (var mapping in signalGroupMappings)
             {
                 // Signal group mappings without an element mapping for this system signal are
                 // passed over.
-                var mappedSystemSignal = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
-                if (mappedSystemSignal == null)
+                var elementMapping = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
+                if (elementMapping == null)
                 {
                     continue;
                 }
 
                 DataTypeHelper foundHelper = null;
 
-                var applicationElement = mappedSystemSignal.GetApplicationCompositeElement();
+                var applicationElement = elementMapping.GetApplicationCompositeElement();
                 if (applicationElement != null)
                 {
                     foundHelper = GetDataTypeHelperForDataType(dataTypeHelpers, applicationElement, condition);
                 }
                 else
                 {
-                    var dataTypeElement = mappedSystemSignal.GetImplementationCompositeElement();
+                    var dataTypeElement = elementMapping.GetImplementationCompositeElement();
                     if (dataTypeElement != null)
                     {
                         foundHelper = GetDataTypeHelperForDataType(dataTypeHelpers, dataTypeElement, condition);
@@ -793,7 +793,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 // those with sub-elements hand the search to their children.
                 if (helper.ArraySizes.Any())
                 {
-                    if (helper.SubElements.Any() == false)
+                    if (!helper.SubElements.Any())
                     {
                         if (!DataTypeContainsElement(helper.ApplicationArrayDataType, applicationElement))
                         {
@@ -847,12 +847,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             {
                 if (helper.ImplementationDataType != null)
                 {
-                    var implementationDataTypes = helper.ImplementationDataType.ResolveReference();
+                    var idt = helper.ImplementationDataType.ResolveReference();
                     // For array types the array element is tried with isArray true before the type
                     // itself is compared.
-                    if ("ARRAY".Equals(implementationDataTypes.Category.Value, StringComparison.InvariantCulture))
+                    if ("ARRAY".Equals(idt.Category.Value, StringComparison.InvariantCulture))
                     {
-                        if (implementationDataTypes.GetArrayElement() == implementationDataTypeElement)
+                        if (idt.GetArrayElement() == implementationDataTypeElement)
                         {
                             if (condition == null)
                             {
@@ -905,26 +905,26 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 return null;
             }
 
-            var dataMapping = dataMappings.OfType<ISenderReceiverToSignalGroupMapping>();
+            var signalGroupMappings = dataMappings.OfType<ISenderReceiverToSignalGroupMapping>();
 
-            foreach (var mapping in dataMapping)
+            foreach (var mapping in signalGroupMappings)
             {
-                var mappedSystemSignal = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
-                if (mappedSystemSignal == null)
+                var elementMapping = mapping.GetPrimitiveCompositeElementMappings().FirstOrDefault(m => m.SystemSignalRef.Value == systemSignal);
+                if (elementMapping == null)
                 {
                     continue;
                 }
 
                 DataTypeHelper foundHelper = null;
 
-                var applicationElement = mappedSystemSignal.GetApplicationCompositeElement();
+                var applicationElement = elementMapping.GetApplicationCompositeElement();
                 if (applicationElement != null)
                 {
                     foundHelper = GetDataTypeHelperForInitValue(dataTypeHelpers, applicationElement);
                 }
                 else
                 {
-                    var dataTypeElement = mappedSystemSignal.GetImplementationCompositeElement();
+                    var dataTypeElement = elementMapping.GetImplementationCompositeElement();
                     if (dataTypeElement != null)
                     {
                         foundHelper = GetDataTypeHelperForInitValue(dataTypeHelpers, dataTypeElement);
@@ -935,7 +935,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 {
                     // The mapped element name becomes the path that GetInitValue turns into
                     // indices.
-                    path = mappedSystemSignal.GetName();
+                    path = elementMapping.GetName();
                     return foundHelper;
                 }
             }
@@ -1090,7 +1090,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             }
         }
 
-        private static string GetComSignalGroupName(IISignalToIPduMapping mapping)
+        private static string GetComSignalName(IISignalToIPduMapping mapping)
         {
             return "Com" + mapping.ShortName.Value;
         }

@@ -15,7 +15,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         {
             // Groups by the name with trailing digits removed, so "Sig", "Sig1" and "Sig01" share
             // the key "Sig".
-            foreach (var grouping in namedEntities.ToLookup(mapping => mapping.ShortName.Value.TrimEnd("0123456789".ToCharArray())))
+            foreach (var grouping in namedEntities.ToLookup(entity => entity.ShortName.Value.TrimEnd("0123456789".ToCharArray())))
             {
                 var uniqueNames = AssureUniqueNames(grouping).ToList();
                 int i = 0;

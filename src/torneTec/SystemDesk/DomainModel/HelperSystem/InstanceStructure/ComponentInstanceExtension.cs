@@ -13,16 +13,16 @@ internal static class ComponentInstanceExtension
     /// <summary>
     /// Searches for an <see cref="InterfaceElementInstance"/> in each <see cref="PortInstance"/> of a component instance.
     /// </summary>
-    internal static InterfaceElementInstance GetInterfaceElementInstanceFromThisInstance(this ComponentInstance componentInstance, IPortPrototype portP, IIdentifiable element)
+    internal static InterfaceElementInstance GetInterfaceElementInstanceFromThisInstance(this ComponentInstance componentInstance, IPortPrototype portPrototype, IIdentifiable element)
     {
         // Returns null rather than throwing when the component instance has no such port, so
         // callers must handle a null result.
-        if (!componentInstance.Ports.TryGetValue(portP, out var port))
+        if (!componentInstance.Ports.TryGetValue(portPrototype, out var port))
         {
             return null;
         }
 
         // A null result also covers a port whose interface lacks the element.
-        return port.Interface.Elements.TryGetValue(element, out var eleInstance) ? eleInstance : null;
+        return port.Interface.Elements.TryGetValue(element, out var elementInstance) ? elementInstance : null;
     }
 }
