@@ -50,7 +50,7 @@ public static class ComGeneratorPluginHelper
         // the given name wins.
         var oldEcucParameterValue = oldContainer.ParameterValues.FirstOrDefault(p => p.DefinitionReference().EndsWith(definitionReference));
 
-        if (oldEcucParameterValue is IEcucNumericalParamValue oldParam)
+        if (oldEcucParameterValue is IEcucNumericalParamValue oldNumParam)
         {
             var newNumParameter = newContainer.ParameterValues.AddNewEcucNumericalParamValue();
             // Prefers the resolved definition; if it is unresolved, the reference is rebuilt from
@@ -70,11 +70,11 @@ public static class ComGeneratorPluginHelper
                 newNumParameter.Value.SetNew();
             }
 
-            if (oldParam.Value.Value != null)
+            if (oldNumParam.Value.Value != null)
             {
                 // Only a value that evaluates to a number is copied; otherwise the new parameter
                 // keeps an empty value.
-                double? value = oldParam.Value.Value.CalculatedValue();
+                double? value = oldNumParam.Value.Value.CalculatedValue();
                 if (value.HasValue)
                 {
                     newNumParameter.Value.Value.TrySetValue(value.Value);
@@ -140,10 +140,10 @@ public static class ComGeneratorPluginHelper
                 length = GetBaseTypeSize(dataType);
                 // Example: an array of 4 uint16 gives 2 * 4 = 8; if the size cannot be evaluated,
                 // one element's size is returned.
-                var getEffectiveArraySize = dataType.GetEffectiveArraySize().CalculatedValue();
-                if (getEffectiveArraySize.HasValue)
+                var arraySize = dataType.GetEffectiveArraySize().CalculatedValue();
+                if (arraySize.HasValue)
                 {
-                    length *= getEffectiveArraySize.Value;
+                    length *= arraySize.Value;
                 }
                 break;
         }
@@ -157,7 +157,7 @@ public static class ComGeneratorPluginHelper
         // is returned here.
         while ("ARRAY".Equals(dataType.Category.Value, StringComparison.InvariantCulture))
         {
-            dataType = ((IImplementationDataTypeContent)dataType.GetArrayElement()).ResolveReference();
+            dataType = dataType.GetArrayElement().ResolveReference();
         }
 
         // A base type, when present, takes precedence over the type's short name.
@@ -287,15 +287,15 @@ public static class ComGeneratorPluginHelper
     /// </summary>
     /// <param name="componentInstance">Searches for the interface element instance of a given RTE Event.</param>
     /// <param name="triggerEvent">The event dependent on an interface element.</param>
-    /// <param name="elementList">The dictionary with the interface element as key and a list of events which are dependant on this interface element.</param>
-    internal static void HandleInterfaceRelatedEvent(ComponentInstance componentInstance, IRTEEvent triggerEvent, Dictionary<InterfaceElementInstance, List<IRTEEvent>> elementList)
+    /// <param name="eventsByElement">The dictionary with the interface element as key and a list of events which are dependant on this interface element.</param>
+    internal static void HandleInterfaceRelatedEvent(ComponentInstance componentInstance, IRTEEvent triggerEvent, Dictionary<InterfaceElementInstance, List<IRTEEvent>> eventsByElement)
     {
         // handle interface related events (external receive dependency)
         IRVariableInAtomicSwcInstanceRef variableIRef = null;
 
-        if (triggerEvent is IDataReceivedEvent rtedre)
+        if (triggerEvent is IDataReceivedEvent dataReceivedEvent)
         {
-            variableIRef = rtedre.DataIref.Value;
+            variableIRef = dataReceivedEvent.DataIref.Value;
         }
 
         // The events are tested one after the other, so an event of both kinds ends up with the
@@ -314,35 +314,35 @@ public static class ComGeneratorPluginHelper
                 return;
             }
 
-            if (!elementList.ContainsKey(foundInterfaceElementInstance))
+            if (!eventsByElement.ContainsKey(foundInterfaceElementInstance))
             {
-                elementList.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
+                eventsByElement.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
             }
 
-            elementList[foundInterfaceElementInstance].Add(triggerEvent);
+            eventsByElement[foundInterfaceElementInstance].Add(triggerEvent);
         }
-        else if (triggerEvent is IDataSendCompletedEvent sendCompleatedEvent)
+        else if (triggerEvent is IDataSendCompletedEvent sendCompletedEvent)
         {
-            var pRef = sendCompleatedEvent.EventSourceRef.Value;
+            var variableAccess = sendCompletedEvent.EventSourceRef.Value;
             // Send-completed events without a source or an accessed variable are ignored.
-            if (pRef == null || pRef.AccessedVariable.Value == null)
+            if (variableAccess == null || variableAccess.AccessedVariable.Value == null)
             {
                 return;
             }
 
-            var iRef = pRef.AccessedVariable.Value.AutosarVariableIref.Value;
+            var iRef = variableAccess.AccessedVariable.Value.AutosarVariableIref.Value;
             var foundInterfaceElementInstance = componentInstance.GetInterfaceElementInstanceFromThisInstance(iRef.PortPrototypeRef.Value, iRef.TargetDataPrototypeRef.Value);
             if (foundInterfaceElementInstance == null)
             {
                 return;
             }
 
-            if (!elementList.ContainsKey(foundInterfaceElementInstance))
+            if (!eventsByElement.ContainsKey(foundInterfaceElementInstance))
             {
-                elementList.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
+                eventsByElement.Add(foundInterfaceElementInstance, new List<IRTEEvent>());
             }
 
-            elementList[foundInterfaceElementInstance].Add(sendCompleatedEvent);
+            eventsByElement[foundInterfaceElementInstance].Add(sendCompletedEvent);
         }
     }
 

@@ -1295,7 +1295,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 // DoNotInvalidate were filtered out earlier and never cause the conflict.
                 if (handleInvalidList.Distinct().Count() > 1)
                 {
-                    throw new ComGeneratorPluginException(ComGeneratorPluginMessages.InconsistenHandleInvalidErrorMessage(comSignalName, this.interfaceElements));
+                    throw new ComGeneratorPluginException(ComGeneratorPluginMessages.InconsistentHandleInvalidErrorMessage(comSignalName, this.interfaceElements));
                 }
 
                 // All entries are equal here, so the first one stands for the list; with no

@@ -20,12 +20,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
     internal class ComGeneratorPluginMessages
     {
         /// <param name="comSignal">The COM signal</param>
-        internal static RawMessage InconsistenHandleInvalidErrorMessage(string comSignal, IEnumerable<InterfaceElementInstance> interfaceElements)
+        internal static RawMessage InconsistentHandleInvalidErrorMessage(string comSignal, IEnumerable<InterfaceElementInstance> interfaceElements)
         {
             // Builds message 1116 and attaches one error child per variable element, each showing
             // that element's invalidation policy. The parent and children share severity Error, so
             // the whole tree reports as an error.
-            RawMessage message = CreateInconsistenHandleInvalidErrorMessage();
+            RawMessage message = CreateInconsistentHandleInvalidErrorMessage();
             message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, comSignal, null));
             foreach (InterfaceElementInstance interfaceElement in interfaceElements)
             {
@@ -63,13 +63,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
                 // Only queued receiver com specs carry a queue length. A missing com spec, a
                 // non-queued com spec and a queued one with an unset length all take the same
                 // fallback text, so every element still appears once in the list.
-                var receiverPort = interfaceElement.RPortComSpec as IQueuedReceiverComSpec;
-                if (receiverPort != null && receiverPort.QueueLength.Value.HasValue)
+                var receiverComSpec = interfaceElement.RPortComSpec as IQueuedReceiverComSpec;
+                if (receiverComSpec != null && receiverComSpec.QueueLength.Value.HasValue)
                 {
                     // The unsigned queue length is boxed into the object value parameter as is;
                     // the fallback branch passes a string instead, so the value column mixes
                     // numbers and text.
-                    message.AddChild(InterfaceElementAndValueWarningMessage(interfaceElement.Element, receiverPort.QueueLength.Value.Value));
+                    message.AddChild(InterfaceElementAndValueWarningMessage(interfaceElement.Element, receiverComSpec.QueueLength.Value.Value));
                 }
                 else
                 {
@@ -115,12 +115,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
                 // Alive timeouts exist only on non-queued receiver com specs. Elements received
                 // through a queued com spec, or with no receiver com spec, are listed with the
                 // fallback text rather than dropped.
-                var receiverPort = interfaceElement.RPortComSpec as INonqueuedReceiverComSpec;
+                var receiverComSpec = interfaceElement.RPortComSpec as INonqueuedReceiverComSpec;
                 // AliveTimeout.Value is a nullable double; the check avoids reading Value on an
                 // unset timeout, which would throw.
-                if (receiverPort != null && receiverPort.AliveTimeout.Value.HasValue)
+                if (receiverComSpec != null && receiverComSpec.AliveTimeout.Value.HasValue)
                 {
-                    rawMessage.AddChild(InterfaceElementAndValueWarningMessage(interfaceElement.Element, receiverPort.AliveTimeout.Value.Value));
+                    rawMessage.AddChild(InterfaceElementAndValueWarningMessage(interfaceElement.Element, receiverComSpec.AliveTimeout.Value.Value));
                 }
                 else
                 {
@@ -140,19 +140,19 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
             {
                 // The acknowledgement timeout sits on the sender side (PPortComSpec), unlike the
                 // alive timeout, which is read from the receiver side.
-                var senderPort = interfaceElement.PPortComSpec as ISenderComSpec;
+                var senderComSpec = interfaceElement.PPortComSpec as ISenderComSpec;
                 // Three conditions must hold before the timeout is read: a sender com spec, a
                 // transmission acknowledge request, and a set timeout. The short-circuit order
                 // matters, because each later access dereferences the earlier one.
-                if (senderPort != null && senderPort.TransmissionAcknowledge.Value != null
-                    && senderPort.TransmissionAcknowledge.Value.Timeout.Value.HasValue)
+                if (senderComSpec != null && senderComSpec.TransmissionAcknowledge.Value != null
+                    && senderComSpec.TransmissionAcknowledge.Value.Timeout.Value.HasValue)
                 {
                     // Each child is a 1115 warning that links the element and shows its value, so
                     // the user can compare the per-element timeouts against the timeout in the
                     // parent message.
                     rawMessage.AddChild(
                         InterfaceElementAndValueWarningMessage(interfaceElement.Element,
-                                                               senderPort.TransmissionAcknowledge.Value.Timeout.Value.Value));                        
+                                                               senderComSpec.TransmissionAcknowledge.Value.Timeout.Value.Value));                        
                 }
                 else
                 {
@@ -189,8 +189,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateTwoCyclicTimingsErrorMessage()
         {
-            RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1001, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-            return rawMessage;
+            return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1001, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         /// <param name="ecu">The ECU</param>
@@ -205,8 +204,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateTwoEventControlledTimingsErrorMessage()
         {
-            RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1002, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-            return rawMessage;
+            return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1002, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         /// <param name="frameName">The frame name</param>
@@ -236,8 +234,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateStructTypeNotSupportedErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1004, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1004, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -267,8 +264,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateDuplicateComSignalNameErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1006, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1006, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -295,8 +291,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateInvalidCallbackNameErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1008, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1008, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -311,8 +306,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateInvalidPduNameErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1009, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1009, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -391,8 +385,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateInvalidComNetworkSignalSizeErrorMessage()
         {
-            RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1101, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-            return rawMessage;
+            return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1101, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -566,8 +559,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateAliveTimeoutMissingErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1112, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1112, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -581,8 +573,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateAcknowledgementTimeoutMissingErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1113, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1113, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -635,15 +626,15 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
             return rawMessage;
         }
 
-        private static RawMessage CreateInconsistenHandleInvalidErrorMessage()
+        private static RawMessage CreateInconsistentHandleInvalidErrorMessage()
         {
             return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1116, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         /// <param name="comSignal">The COM signal</param>
-        internal static RawMessage InconsistenHandleInvalidErrorMessage(string comSignal)
+        internal static RawMessage InconsistentHandleInvalidErrorMessage(string comSignal)
         {
-            RawMessage rawMessage = CreateInconsistenHandleInvalidErrorMessage();
+            RawMessage rawMessage = CreateInconsistentHandleInvalidErrorMessage();
             rawMessage.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, comSignal));
             return rawMessage;
         }
@@ -656,7 +647,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
 
         /// <summary>
         /// The error counterpart of the child entry above, code 1117. It accepts only variable data
-        /// prototypes because the only caller shown reads the invalidation policy from such
+        /// prototypes because its only caller reads the invalidation policy from such
         /// elements.
         /// </summary>
         internal static RawMessage InterfaceElementAndValueErrorMessage(IVariableDataPrototype interfaceElement, object value)
@@ -740,8 +731,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         [Obsolete("message state is set to obsolete")]
         private static RawMessage CreateCannotCreateMainFunctionMappingErrorMessage()
         {
-          RawMessage rawMessage = RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1123, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
-          return rawMessage;
+          return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1123, Severity.Error, DialogFormat.EntityTreeIgnoreXep800);
         }
 
         [Obsolete("message state is set to obsolete")]
@@ -813,12 +803,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
           return RawMessage.CreateMessage("ComGeneratorPlugin", 103, 110, 1128, Severity.Error, DialogFormat.EntityPropertyGridOnly);
         }
 
-        internal static RawMessage NoSignalTriggeringExistsForIPduMessage(IBaseElement IPduWithoutSignalTriggering)
+        internal static RawMessage NoSignalTriggeringExistsForIPduMessage(IBaseElement ipduWithoutSignalTriggering)
         {
           RawMessage rawMessage = CreateNoSignalTriggeringExistsForIPduMessage();
           string name, typeName;
-          ElementNameHelper.GetMessageInfos(IPduWithoutSignalTriggering, out name, out typeName);
-          rawMessage.AddParameter(LinkType.Entity, IPduWithoutSignalTriggering, name);
+          ElementNameHelper.GetMessageInfos(ipduWithoutSignalTriggering, out name, out typeName);
+          rawMessage.AddParameter(LinkType.Entity, ipduWithoutSignalTriggering, name);
           return rawMessage;
         }
 
