@@ -9,9 +9,6 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Autosar_3_0_2.C
 	/// </summary>
 	public interface IComConfig : IModuleContainer
 	{
-		/// <summary>
-		/// Long rather than int, matching the integer parameter type of the container API.
-		/// </summary>
 		[Description("This ID is returned by a call to Com_GetConfigurationId.")]
 		long ComConfigurationId { get; set;}
 		[Description("Contains the configuration parameters of Com I-Pdus. \r\n\r\nCOM174: The "+
@@ -32,10 +29,6 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Autosar_3_0_2.C
 "This parameter is only stored in the XML file, and must not be used within "+
 "the implementation.")]
 		IContainers<IComSignal> ComSignal { get;}
-		/// <summary>
-		/// The description text contains literal leading whitespace and line breaks, which are kept
-		/// as they are in the displayed description.
-		/// </summary>
 		[Description("\r\n"+
 "                      Contains the configuration parameters of Com signal groups.\r\n\r\n"+
 "                      COM044: The "+

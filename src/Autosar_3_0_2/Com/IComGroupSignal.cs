@@ -84,7 +84,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Autosar_3_0_2.C
         /// COM170: Initial value for this signal. The default value is 0.
         /// The lower n-bits of the configured Integer shall be used as init-value for an n-bit sized signal type.
         /// 
-        /// COM483: If the signal is of type UINT[n], the Integer's least significant byte shall be assigned to the byte arrayâ€™s last byte. The second-least significant byte shall be assigned to the byte arrayâ€™s last but one byte, and so on.
+        /// COM483: If the signal is of type UINT[n], the Integer's least significant byte shall be assigned to the byte array’s last byte. The second-least significant byte shall be assigned to the byte array’s last but one byte, and so on.
         /// <br />
         /// </summary>
         [global::System.ComponentModel.Description(@"

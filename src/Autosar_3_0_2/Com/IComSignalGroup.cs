@@ -9,9 +9,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Autosar_3_0_2.C
     /// is REPLACE, every member signal is reset to its own init value. When it is left empty or
     /// NONE, nothing is replaced. When ComTimeoutFactor is empty or 0, monitoring is off and
     /// ComFirstTimeoutFactor is ignored. ComDataInvalidAction applies as soon as any one member
-    /// signal is received invalid. ComTransferProperty uses the full transfer enum, while group
-    /// signals use only the two values in EnumComTransferProperty1. An empty ComUpdateBitPosition
-    /// means the group has no update bit.
+    /// signal is received invalid. ComTransferProperty uses the full transfer enum. An empty
+    /// ComUpdateBitPosition means the group has no update bit.
     /// </summary>
     public interface IComSignalGroup : torneTec.CmnEcuConfigBaseServices.IModuleContainer {
         /// <summary>

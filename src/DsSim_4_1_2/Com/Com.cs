@@ -95,7 +95,7 @@ public enum EnumComTransferProperty1
 	TRIGGERED_ON_CHANGE,
 }
 /// <summary>
-/// Which enum property uses this is not shown here; NONE and an omitted value behave the same, per
+/// Used by IComSignalGroup.ComRxDataTimeoutAction; NONE and an omitted value behave the same, per
 /// COM500.
 /// </summary>
 [Description(@"
