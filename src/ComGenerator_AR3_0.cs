@@ -92,7 +92,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             if ((com == null)) {
                 throw new ArgumentNullException("com");
             }
-            this.moduleManager = ((Module)((object)(com))).GetModuleManager();
+            this.moduleManager = ((Module)com).GetModuleManager();
             this._progressBar = progressBar;
             this._ecuConfiguration = ecuConfiguration;
             this.ecu = (((BaseElement)(ecuConfiguration)).Owner as EcuInstanceValue);
@@ -114,13 +114,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 return;
             }
             ComGenerator_AR3_0.validationCallback = validate;
-            bool isRootContext = false;
+            bool interactive = false;
             bool execute = false;
             // Only an interactive run asks for confirmation, and declining stops the update. Batch
             // runs always go ahead. The message context becomes the root context only in
             // interactive mode.
             if ((mode == PluginMessageMode.Interactive)) {
-                isRootContext = true;
+                interactive = true;
                 DialogResultCode result = new OverwriteComConfigurationWarningMessage(com.GetName()).Submit().Display().DialogResult;
                 if ((result == DialogResultCode.Yes)) {
                     execute = true;
@@ -133,7 +133,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 ComGenerator_AR3_0 generator = new ComGenerator_AR3_0();
                 generator.connectionAnalysisMethod = new AnalyzeSystemDelegate(ConnectionAnalyzer.AnalyzeSystem);
                 // The progress bar is created here and passed in. Init throws if it is null.
-                generator.UpdateComConfiguration(isRootContext, ecuConfig, new ComConfigGenProcessBar(null), com);
+                generator.UpdateComConfiguration(interactive, ecuConfig, new ComConfigGenProcessBar(null), com);
             }
             // The callback is stored in a static field for the length of one run and cleared
             // afterwards. It is not reset if the update throws, and concurrent runs would share
@@ -169,10 +169,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 }
                 // Run the connection analyze for create ValueDependencies
                 if ((this.connectionAnalysisMethod != null)) {
-                    // The two analysis kinds are combined as flags. According to the original
-                    // comment, this builds the value dependencies that later signal mapping
-                    // lookups depend on.
-                    this.connectionAnalysisMethod(((EcuConfiguration)(ecuConfiguration)).OwnerSystemValue, ((ConnectionAnalyzer.AnalysisType)((ConnectionAnalyzer.AnalysisType.SignalMappingWriteAccessConnections | ConnectionAnalyzer.AnalysisType.SignalMappingExternalInterElementConnections))));
+                    // The two analysis kinds are combined as flags. This builds the value
+                    // dependencies that later signal mapping lookups depend on.
+                    this.connectionAnalysisMethod(ecuConfiguration.OwnerSystemValue, (ConnectionAnalyzer.AnalysisType.SignalMappingWriteAccessConnections | ConnectionAnalyzer.AnalysisType.SignalMappingExternalInterElementConnections));
                 }
                 progressBar.SetProgressBar(5);
                 if ((this._rteConfiguration != null)) {
@@ -180,8 +179,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                         // Walks backwards so that RemoveAt does not shift entries still to be
                         // visited. Drops RTE data mappings whose data element no longer resolves,
                         // or whose element is not three owners below an atomic software component.
-                        for (int i = (((System.Collections.Generic.ICollection<IDataSRMapping>)(swcInstance.DataSRMapping)).Count - 1); (i >= 0); i = (i - 1)) {
-                            INamedEntity dataElementPrototypeInstance = EntityImportExportBase.ResolveReference(((BaseElement)(ecuConfiguration)), swcInstance.DataSRMapping[i].DataElementPrototypeInstanceRef);
+                        for (int i = (swcInstance.DataSRMapping.Count - 1); (i >= 0); i = (i - 1)) {
+                            INamedEntity dataElementPrototypeInstance = EntityImportExportBase.ResolveReference(ecuConfiguration, swcInstance.DataSRMapping[i].DataElementPrototypeInstanceRef);
                             if (((dataElementPrototypeInstance == null) 
                                         || !(((IBaseElement)(dataElementPrototypeInstance)).Owner.Owner.Owner is torneTec.SystemDesk.Entities.SoftwareSystems.SoftwareComponent.AtomicSoftwareComponentValue))) {
                                 swcInstance.DataSRMapping.RemoveAt(i);
@@ -194,13 +193,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 // containers to get their qualified names.
                 bool success = this.InternalUpdateComConfiguration();
                 if (success) {
-                    EntityExport.Export(this._comModuleConfiguration, ((IModule)(this._comConfiguration)));
+                    EntityExport.Export(this._comModuleConfiguration, this._comConfiguration);
                     this.UpdateIPduPaths();
                     if ((this._rteConfiguration != null)) {
                         // Runs after the Com export because the RTE references are set to the
                         // qualified names of the exported Com signal and signal group containers.
                         this.UpdateComSignalReferences();
-                        EntityExport.Export(this._rteModuleConfiguration, ((IModule)(this._rteConfiguration)));
+                        EntityExport.Export(this._rteModuleConfiguration, this._rteConfiguration);
                     }
                     this.UpdateComSwc();
                 }
@@ -245,7 +244,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             }
             // Loads the existing RTE module contents into the wrapper so that later changes are
             // made on top of them.
-            EntityImport.Import(this._rteModuleConfiguration, ((IModule)(this._rteConfiguration)), true);
+            EntityImport.Import(this._rteModuleConfiguration, this._rteConfiguration, true);
         }
         
         private bool InternalUpdateComConfiguration() {
@@ -480,13 +479,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                     // Only the value RECEIVE, in any case, counts as receive. Every other
                     // direction value is treated as send.
                     if (directionParameter.ValueString.Equals("RECEIVE", StringComparison.InvariantCultureIgnoreCase)) {
-                        IPduPath ipduPath = this.GetIpduPath(ipduConfigContainer, IPduDirectionType.Receive);
+                        IPduPath ipduPath = this.GetIPduPathOfComIPdu(ipduConfigContainer, IPduDirectionType.Receive);
                         if ((ipduPath != null)) {
                             ipduPath.AddDestinationIPdu(ipduConfigContainer);
                         }
                     }
                     else {
-                        IPduPath ipduPath = this.GetIpduPath(ipduConfigContainer, IPduDirectionType.Send);
+                        IPduPath ipduPath = this.GetIPduPathOfComIPdu(ipduConfigContainer, IPduDirectionType.Send);
                         if ((ipduPath != null)) {
                             ipduPath.SourceIPdu = ipduConfigContainer;
                         }
@@ -497,11 +496,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
         
         private void UpdateComSwc() {
             // createOrGetInternalBehavior
-            ImplementationEntityValue bswInternalBehaviour = BswcHelper.CreateOrGetInternalBehavior(this._comModuleConfiguration);
+            ImplementationEntityValue bswImplementation = BswcHelper.CreateOrGetInternalBehavior(this._comModuleConfiguration);
             // create Runnables and OS tasks and mappings
-            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.InternalBehaviourEntityValue bswImplementation = ((torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.InternalBehaviourEntityValue)(((BaseElement)(bswInternalBehaviour)).Owner));
-            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.RunnableValue rx = BswcHelper.CreateOrGetRunnable(bswImplementation, "Com_MainFunctionRx");
-            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.RunnableValue tx = BswcHelper.CreateOrGetRunnable(bswImplementation, "Com_MainFunctionTx");
+            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.InternalBehaviourEntityValue bswInternalBehaviour = ((torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.InternalBehaviourEntityValue)(((BaseElement)(bswImplementation)).Owner));
+            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.RunnableValue rx = BswcHelper.CreateOrGetRunnable(bswInternalBehaviour, "Com_MainFunctionRx");
+            torneTec.SystemDesk.Entities.SoftwareSystems.InternalBehaviour.RunnableValue tx = BswcHelper.CreateOrGetRunnable(bswInternalBehaviour, "Com_MainFunctionTx");
             // The task sample time is taken from the Com time base, which ChangeTimebase has
             // already set.
             double sampleTime = this._comConfiguration.ComGeneral.ComConfigurationTimeBase;
@@ -617,7 +616,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 foreach(ISignalToIPduMappingValue complexMapping in complexSignalMappingValues) {
                     string groupMappingSignalName = ("Com" + nameHandler.GetComSignalName(complexMapping));
                     IComSignalGroup comSignalGroup = comSignalGroupList.CreateOrGetContainer(groupMappingSignalName);
-                    comSignalGroups.CreateOrGetReference(((IModuleContainer)(comSignalGroup)));
+                    comSignalGroups.CreateOrGetReference(comSignalGroup);
                     this.UpdateComSignalGroup(comSignalGroup, complexMapping, primitiveSignalMappingValues, isSender, signalMappings);
                 }
             }
@@ -625,7 +624,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 foreach(ISignalToIPduMappingValue simpleMapping in primitiveSignalMappingValues) {
                     string mappingSignalName = ("Com" + nameHandler.GetComSignalName(simpleMapping));
                     IComSignal comSignal = comSignalList.CreateOrGetContainer(mappingSignalName);
-                    comSignals.CreateOrGetReference(((IModuleContainer)(comSignal)));
+                    comSignals.CreateOrGetReference(comSignal);
                     // get data elements for signal
                     List<DataInterfaceElementValue> dataInterfaceElementValues = ComGeneratorPluginHelper.GetDataElements(simpleMapping, this.ecu, signalMappings);
                     // update ComSignal changes
@@ -674,11 +673,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 if (((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeFalseTiming != null) 
                             && ((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeFalseTiming.CyclicTiming != null) 
                             || (ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeFalseTiming.EventControlledTiming != null)))) {
-                    IComTxModeFalse comIPduFalse;
-                    if (!ComGeneratorPluginHelper.CheckOptionalContainer(comIPduTx.ComTxModeFalse, out comIPduFalse)) {
-                        comIPduFalse = comIPduTx.ComTxModeFalse.AddNew("ComTxModeFalse");
+                    IComTxModeFalse txModeFalse;
+                    if (!ComGeneratorPluginHelper.CheckOptionalContainer(comIPduTx.ComTxModeFalse, out txModeFalse)) {
+                        txModeFalse = comIPduTx.ComTxModeFalse.AddNew("ComTxModeFalse");
                     }
-                    this.UpdateComTxModeFalse(comIPduFalse, ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeFalseTiming);
+                    this.UpdateComTxModeFalse(txModeFalse, ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeFalseTiming);
                 }
                 else {
                     // A mode without cyclic or event timing loses its container, at index 0.
@@ -688,11 +687,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 if (((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming != null) 
                             && ((ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming.CyclicTiming != null) 
                             || (ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming.EventControlledTiming != null)))) {
-                    IComTxModeTrue comIPduTrue;
-                    if (!ComGeneratorPluginHelper.CheckOptionalContainer(comIPduTx.ComTxModeTrue, out comIPduTrue)) {
-                        comIPduTrue = comIPduTx.ComTxModeTrue.AddNew("ComTxModeTrue");
+                    IComTxModeTrue txModeTrue;
+                    if (!ComGeneratorPluginHelper.CheckOptionalContainer(comIPduTx.ComTxModeTrue, out txModeTrue)) {
+                        txModeTrue = comIPduTx.ComTxModeTrue.AddNew("ComTxModeTrue");
                     }
-                    this.UpdateComTxModeTrue(comIPduTrue, ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming);
+                    this.UpdateComTxModeTrue(txModeTrue, ipdu.IPduTimingSpecification.TransmissionModeDeclaration.TransmissionModeTrueTiming);
                 }
                 else {
                     if (comIPduTx.ComTxModeTrue.Count > 0)
@@ -708,23 +707,23 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             EcuConfigurationContainer comConfig = this._comModuleConfiguration.Container.First(
                     (EcuConfigurationContainer container) => container.DefinitionReference.EndsWith("ComConfig"));
             foreach(var kvp in this.neededDataMappings) {
-                EcuConfigurationContainer comSignal = comConfig.SubContainers.FirstOrDefault(
+                EcuConfigurationContainer comSignalContainer = comConfig.SubContainers.FirstOrDefault(
                         (EcuConfigurationContainer container) => container.Name == kvp.Value);
                 switch (kvp.Key.DataSRKindMapping.ChoiceDataSRKindMapping) {
                     case EnumDataSRKindMapping.DataSRPrimitive:
-                        kvp.Key.DataSRKindMapping.DataSRPrimitive[0].DataSRPrimitiveSignalRef = ((string)(comSignal.QualifiedName));
+                        kvp.Key.DataSRKindMapping.DataSRPrimitive[0].DataSRPrimitiveSignalRef = ((string)(comSignalContainer.QualifiedName));
                         break;
                     case EnumDataSRKindMapping.DataSRComplexMapping:
-                        kvp.Key.DataSRKindMapping.DataSRComplexMapping[0].DataSRSignalGroupRef = ((string)(comSignal.QualifiedName));
+                        kvp.Key.DataSRKindMapping.DataSRComplexMapping[0].DataSRSignalGroupRef = ((string)(comSignalContainer.QualifiedName));
                         foreach(IDataSRComplexElement dataSRComplexElement in kvp.Key.DataSRKindMapping.DataSRComplexMapping[0].DataSRComplexElement) {
                             // Only the last path segment of the old group signal reference is
                             // kept. It is then matched by exact name inside the group container.
                             string[] parts = dataSRComplexElement.DataSRGroupSignalRef.Split('/');
                             string groupSignalName = parts[(parts.Length - 1)];
-                            EcuConfigurationContainer groupSignal = comSignal.SubContainers.FirstOrDefault(
+                            EcuConfigurationContainer groupSignalContainer = comSignalContainer.SubContainers.FirstOrDefault(
                                     (EcuConfigurationContainer c) => c.Name.Equals(groupSignalName, StringComparison.InvariantCulture));
-                            if ((groupSignal != null)) {
-                                dataSRComplexElement.DataSRGroupSignalRef = ((string)(groupSignal.QualifiedName));
+                            if ((groupSignalContainer != null)) {
+                                dataSRComplexElement.DataSRGroupSignalRef = ((string)(groupSignalContainer.QualifiedName));
                             }
                         }
                         break;
@@ -805,11 +804,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 DataElementValue dataElement = dataInterfaceElementValues[0] as DataElementValue;
                 // Checks for required first. An element that is neither required nor provided
                 // keeps the cleared defaults.
-                if ((dataInterfaceElementValues[0].IsRequired == true)) {
+                if ((dataInterfaceElementValues[0].IsRequired)) {
                     // get "some" data element
                     this.UpdateComSignalReceiver(comSignal, dataElement, dataType, ieHandler);
                 }
-                else if ((dataInterfaceElementValues[0].IsProvided == true)) {
+                else if ((dataInterfaceElementValues[0].IsProvided)) {
                     this.UpdateComSignalSender(comSignal, dataInterfaceElementValues, dataType, ieHandler);
                 }
                 if ((dataElement != null)) {
@@ -856,8 +855,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                     if ((swcValue != null)) {
                         IDataSRMapping dataSrMapping;
                         if (!dataMappings.TryGetValue(dataInterfaceElementValue, out dataSrMapping)) {
-                            IEnumerable<ISwComponentInstance> swcInstanceListIterator = _rteConfiguration.SwComponentInstance;
-                            ISwComponentInstance swcInstance = swcInstanceListIterator.FirstOrDefault(
+                            ISwComponentInstance swcInstance = _rteConfiguration.SwComponentInstance.FirstOrDefault(
                                     (ISwComponentInstance swc) => swcValue.QualifiedName.FullPath.Equals(swc.SoftwareComponentInstanceRef, StringComparison.InvariantCulture));
                             if ((swcInstance == null)) {
                                 // A software component instance is created when none refers to the
@@ -919,7 +917,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             comSignal.ComSignalDataInvalidValue = 0;
             if (interfaceElementHandler.CanInvalidate) {
                 if ((dataType.InvalidValue != null)) {
-                    comSignal.ComSignalDataInvalidValue = ComGeneratorPluginHelper.ConvertToInternalValue(((double)(dataType.InvalidValue.Value)), dataType.Scaling);
+                    comSignal.ComSignalDataInvalidValue = ComGeneratorPluginHelper.ConvertToInternalValue(dataType.InvalidValue.Value, dataType.Scaling);
                 }
             }
         }
@@ -927,7 +925,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
         private void UpdateComSignalReceiver(IComSignal comSignal, DataElementValue dataElementValue, DataTypeValue dataType, InterfaceElementHandler interfaceElementHandler) {
             // Only data elements have timeouts and invalid handling. Anything else gets just the
             // plain receive callback.
-            if ((interfaceElementHandler.IsDataElement == true)) {
+            if ((interfaceElementHandler.IsDataElement)) {
                 float aliveTimeout;
                 if (interfaceElementHandler.TryGetAliveTimeout(out aliveTimeout)) {
                     comSignal.ComTimeoutNotification = ("Rte_COMCbkTOut_" 
@@ -996,14 +994,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             // init group signal positions with max possible number (mapping arrays are getting 
             // smaller and never higher)
             long comGroupSignalStartPosition = long.MaxValue;
-            var retrivedGroupSignals = new List<IComGroupSignal>();
+            var comGroupSignals = new List<IComGroupSignal>();
             using (SynchronizedContainerList<IComGroupSignal> comGroupSignalList = new SynchronizedContainerList<IComGroupSignal>(comSignalGroup.ComGroupSignal)) {
                 foreach (InterfaceElementHandler.SignalPortion portion in ieHandler.SignalPortions) {
                     string signalName = ("Com" + portion.PortionMapping.Name);
                     // maybe rename signal, but that is not possible to do in model easily and
                     // it is a special case for handling signal groups
                     var comGroupSignal = comGroupSignalList.CreateOrGetContainer(signalName);
-                    retrivedGroupSignals.Add(comGroupSignal);
+                    comGroupSignals.Add(comGroupSignal);
                     this.UpdateComGroupSignal(comGroupSignal, portion, ieHandler.HandleInvalid == HandleInvalidTypeEnum.Notify);
                     // The group's bit size is the sum of its portions' system signal lengths. It
                     // starts from 0 above, so values from an earlier run are not carried over.
@@ -1016,7 +1014,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                     if (!ComGeneratorPluginHelper.GetSignalMappings(portion.PortionMapping, this.ecu, signalMappings).Any()) {
                         simpleMappings.Remove(portion.PortionMapping);
                     }
-                };
+                }
             }
             comSignalGroup.Description = groupMapping.Signal.SystemSignal.Description;
             comSignalGroup.ComBitPosition = ((comGroupSignalStartPosition == 
@@ -1037,12 +1035,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             }
             // deal with complex references if operating mode is enabled
             if (ieHandler.IsMapped && (this._rteConfiguration != null)) {
-                this.UpdateComplexComSignalMappings(comSignalGroup, retrivedGroupSignals, ieHandler);
+                this.UpdateComplexComSignalMappings(comSignalGroup, comGroupSignals, ieHandler);
             }
         }
         
         private void SetGroupPropertiesFromInterfaceElements(IComSignalGroup comSignalGroup, InterfaceElementHandler interfaceElementHandler, bool isSender) {
-            if ((isSender == true)) {
+            if (isSender) {
                 float ackTimeout;
                 if (interfaceElementHandler.TryGetAcknowledgeTimeout(out ackTimeout)) {
                     // timeout > 0 set timeout notifications and timeout timing
@@ -1072,7 +1070,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 }
             }
             else {
-                if ((interfaceElementHandler.IsDataElement == true)) {
+                if ((interfaceElementHandler.IsDataElement)) {
                     float aliveTimeout;
                     if (interfaceElementHandler.TryGetAliveTimeout(out aliveTimeout)) {
                         comSignalGroup.ComTimeoutNotification = ("Rte_COMCbkTOut_" 
@@ -1139,8 +1137,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                 if ((swcValue != null)) {
                     IDataSRMapping dataSrMapping;
                     if (!dataMappings.TryGetValue(dataInterfaceElementValue, out dataSrMapping)) {
-                        IEnumerable<ISwComponentInstance> swcInstanceListIterator = this._rteConfiguration.SwComponentInstance;
-                        ISwComponentInstance swcInstance = swcInstanceListIterator.FirstOrDefault(
+                        ISwComponentInstance swcInstance = this._rteConfiguration.SwComponentInstance.FirstOrDefault(
                                 (ISwComponentInstance swc) => swcValue.QualifiedName.FullPath.Equals(swc.SoftwareComponentInstanceRef, StringComparison.InvariantCulture));
                         if ((swcInstance == null)) {
                             swcInstance = this._rteConfiguration.SwComponentInstance.AddNew(swcValue.Name);
@@ -1167,11 +1164,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                         SenderReceiverToSignalGroupMappingValue mappingValue = (relevantConnection.SignalMapping 
                                     as SenderReceiverToSignalGroupMappingValue);
                         if ((mappingValue != null)) {
-                            int preSearchIndex = 0;
-                            List<torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.DataTypeValue> allFlatDataTypes = ComGeneratorPluginHelper.CreateFlatDataTypeList(dataInterfaceElementValue.DataType);
+                            int elementPosition = 0;
+                            List<DataTypeValue> allFlatDataTypes = ComGeneratorPluginHelper.CreateFlatDataTypeList(dataInterfaceElementValue.DataType);
                             // use a new list because we want remove unneeded data element from iterating data element
                             List<IDataSRComplexElement> newDataSRComplexElements = new List<IDataSRComplexElement>();
-                            foreach(torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.DataTypeValue dataType in allFlatDataTypes) {
+                            foreach(DataTypeValue dataType in allFlatDataTypes) {
                                 // For a required element, a flat type with a negative group
                                 // mapping index is skipped entirely and takes no element position.
                                 if (dataInterfaceElementValue.IsRequired && (dataType.GroupMappingIndex < 0)) {
@@ -1187,7 +1184,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                                         // SignalGroupOrder is indexed by the flat position, which
                                         // is the element's group mapping index plus its array
                                         // offset. A negative entry means that position has no
-                                        // group signal, but preSearchIndex still advances so later
+                                        // group signal, but elementPosition still advances so later
                                         // element positions stay aligned.
                                         int groupSignalIndex = mappingValue.SignalGroupOrder[arrayPositionIndex];
                                         if ((groupSignalIndex >= 0)) {
@@ -1195,30 +1192,30 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                                             IDataSRComplexElement element = (dataSRComplexMapping.DataSRComplexElement.FirstOrDefault(ce => ce.DataSRGroupSignalRef.Equals(groupSignalRefString, StringComparison.InvariantCulture))
                                                         ?? dataSRComplexMapping.DataSRComplexElement.AddNew(null));
                                             element.DataSRGroupSignalRef = groupSignalRefString;
-                                            element.ElementPosition = preSearchIndex;
+                                            element.ElementPosition = elementPosition;
                                             newDataSRComplexElements.Add(element);
                                         }
-                                        preSearchIndex = (preSearchIndex + 1);
+                                        elementPosition = (elementPosition + 1);
                                     }
                                 }
                                 else {
                                     int arrayPositionIndex = dataType.GroupMappingIndex;
                                     int groupSignalIndex = mappingValue.SignalGroupOrder[arrayPositionIndex];
                                     if ((groupSignalIndex < 0)) {
-                                        preSearchIndex = (preSearchIndex + 1);
+                                        elementPosition = (elementPosition + 1);
                                         continue;
                                     }
                                     // A non-array element reuses the existing entry at the same
                                     // position if there is one, and otherwise appends a new one.
                                     // Array elements above are matched by their group signal
                                     // reference instead.
-                                    IDataSRComplexElement element = ((dataSRComplexMapping.DataSRComplexElement.Count > preSearchIndex)                                 ? dataSRComplexMapping.DataSRComplexElement[preSearchIndex]
+                                    IDataSRComplexElement element = ((dataSRComplexMapping.DataSRComplexElement.Count > elementPosition)                                 ? dataSRComplexMapping.DataSRComplexElement[elementPosition]
                                                 : dataSRComplexMapping.DataSRComplexElement.AddNew(null));
                                     element.DataSRGroupSignalRef = groupSignals[groupSignalIndex].ToString();
-                                    element.ElementPosition = preSearchIndex;
+                                    element.ElementPosition = elementPosition;
                                     // save index for deleting all further elements (they are not needed)
                                     newDataSRComplexElements.Add(element);
-                                    preSearchIndex = (preSearchIndex + 1);
+                                    elementPosition = (elementPosition + 1);
                                 }
                             }
                             // Walks backwards while removing. Any complex element that was not
@@ -1237,8 +1234,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
         
         private void UpdateComGroupSignal(IComGroupSignal groupSignal, InterfaceElementHandler.SignalPortion portion, bool handleInvalid) {
             // get general signal configuration 
-            SystemSignalValue mappingConfiguration = portion.SystemSignal;
-            groupSignal.ComBitSize = ((mappingConfiguration.Length > 0) ? mappingConfiguration.Length : 0);
+            SystemSignalValue systemSignal = portion.SystemSignal;
+            groupSignal.ComBitSize = ((systemSignal.Length > 0) ? systemSignal.Length : 0);
             // Takes a number from the same counter as signals, groups and receive IPdus.
             groupSignal.ComHandleId = this.currentHandleId++;
             // calculate signal type from size
@@ -1292,7 +1289,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             if ((portion.PortionMapping.StartPosition != null)) {
                 groupSignal.ComBitPosition = portion.PortionMapping.StartPosition.Value;
             }
-            groupSignal.Description = mappingConfiguration.Description;
+            groupSignal.Description = systemSignal.Description;
             groupSignal.SystemTemplateSystemSignalRef = portion.PortionMapping.QualifiedName.FullPath;
         }
         
@@ -1453,7 +1450,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
         }
         
         private Dictionary<DataInterfaceElementValue, IDataSRMapping> GetDataMappings(IEnumerable<IDataSRMapping> list, string signalName) {
-            Dictionary<DataInterfaceElementValue, IDataSRMapping> dict = new Dictionary<DataInterfaceElementValue, IDataSRMapping>();
+            Dictionary<DataInterfaceElementValue, IDataSRMapping> dataMappings = new Dictionary<DataInterfaceElementValue, IDataSRMapping>();
             foreach (IDataSRMapping dataSrMapping in list) {
                 IDataSRPrimitive dataSrPrimitive;
                 // Only primitive mappings whose last signal reference segment equals the given
@@ -1468,48 +1465,48 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
                             if ((dataInterfaceElementValue != null)) {
                                 // Dictionary.Add throws if two mappings resolve to the same data
                                 // element under this name.
-                                dict.Add(dataInterfaceElementValue, dataSrMapping);
+                                dataMappings.Add(dataInterfaceElementValue, dataSrMapping);
                             }
                         }
                     }
                 }
                 else {
-                    IDataSRComplexMapping complexSignal;
-                    if (((dataSrMapping.DataSRKindMapping.ChoiceDataSRKindMapping == 0) 
-                                && (ComGeneratorPluginHelper.CheckOptionalContainer(dataSrMapping.DataSRKindMapping.DataSRComplexMapping, out complexSignal) 
-                                && ((complexSignal != null) 
-                                && !string.IsNullOrEmpty(complexSignal.DataSRSignalGroupRef))))) {
-                        string mappingSignalName = complexSignal.DataSRSignalGroupRef.Substring((complexSignal.DataSRSignalGroupRef.LastIndexOf('/') + 1));
+                    IDataSRComplexMapping dataSrComplexMapping;
+                    if (((dataSrMapping.DataSRKindMapping.ChoiceDataSRKindMapping == EnumDataSRKindMapping.DataSRComplexMapping) 
+                                && (ComGeneratorPluginHelper.CheckOptionalContainer(dataSrMapping.DataSRKindMapping.DataSRComplexMapping, out dataSrComplexMapping) 
+                                && ((dataSrComplexMapping != null) 
+                                && !string.IsNullOrEmpty(dataSrComplexMapping.DataSRSignalGroupRef))))) {
+                        string mappingSignalName = dataSrComplexMapping.DataSRSignalGroupRef.Substring((dataSrComplexMapping.DataSRSignalGroupRef.LastIndexOf('/') + 1));
                         if ((mappingSignalName == signalName)) {
                             // use resolve reference to deal with outdated mappings
                             DataInterfaceElementValue dataInterfaceElement = (EntityImportExportBase.ResolveReference(this._ecuConfiguration, dataSrMapping.DataElementPrototypeInstanceRef) as DataInterfaceElementValue);
                             if ((dataInterfaceElement != null)) {
-                                dict.Add(dataInterfaceElement, dataSrMapping);
+                                dataMappings.Add(dataInterfaceElement, dataSrMapping);
                             }
                         }
                     }
                 }
             }
-            return dict;
+            return dataMappings;
         }
         
         private static EnumComSignalType ConvertBaseTypeToComType(DataTypeValue dataType) {
             // Base types not listed here fall back to UINT8_N, which makes the callers compute an
             // array length.
             switch (dataType.BaseType) {
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.BOOLEAN:
+                case BaseTypeEnum.BOOLEAN:
                     return EnumComSignalType.BOOLEAN;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.SINT32:
+                case BaseTypeEnum.SINT32:
                     return EnumComSignalType.SINT32;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.SINT16:
+                case BaseTypeEnum.SINT16:
                     return EnumComSignalType.SINT16;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.SINT8:
+                case BaseTypeEnum.SINT8:
                     return EnumComSignalType.SINT8;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.UINT32:
+                case BaseTypeEnum.UINT32:
                     return EnumComSignalType.UINT32;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.UINT16:
+                case BaseTypeEnum.UINT16:
                     return EnumComSignalType.UINT16;
-                case torneTec.SystemDesk.Entities.SoftwareSystems.Datatype.BaseTypeEnum.UINT8:
+                case BaseTypeEnum.UINT8:
                     return EnumComSignalType.UINT8;
             }
             return EnumComSignalType.UINT8_N;
@@ -1544,8 +1541,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin {
             }
         }
         
-        private IPduPath GetIpduPath(EcuConfigurationContainer pduConfigContainer, IPduDirectionType direction) {
-            ReferenceValue globalPduRef = pduConfigContainer.ReferenceValues.FirstOrDefault(
+        private IPduPath GetIPduPathOfComIPdu(EcuConfigurationContainer comIPduContainer, IPduDirectionType direction) {
+            ReferenceValue globalPduRef = comIPduContainer.ReferenceValues.FirstOrDefault(
                     (ReferenceValue r) => r.DefinitionReference.EndsWith("PduIdRef", StringComparison.InvariantCulture));
             // Returns null when the PDU reference is missing or does not resolve. The caller then
             // skips that container.

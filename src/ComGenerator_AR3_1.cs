@@ -26,7 +26,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             if (ecuConfig != null && com != null)
             {
                 validationCallback = validate;
-                bool sure = false;
+                bool execute = false;
                 // Passed on to the generator, so only dialog mode runs it interactively; command
                 // mode also skips the overwrite question.
                 bool interactive = false;
@@ -37,16 +37,16 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     Response yesNoResult = yesNo.Submit().Display();
                     // Any answer other than Yes, including closing the dialog, leaves the
                     // configuration untouched.
-                    if (torneTec.SystemDesk.Core.DialogResultCode.Yes == yesNoResult.DialogResult)
+                    if (DialogResultCode.Yes == yesNoResult.DialogResult)
                     {
-                        sure = true;
+                        execute = true;
                     }
                 }
                 else // we are within a command so no user interactions allowed
                 {
-                    sure = true;
+                    execute = true;
                 }
-                if (sure)
+                if (execute)
                 {
                     // The system is analyzed through ConnectionAnalyzer.AnalyzeSystem to find the
                     // signal connections the configuration is rebuilt from.

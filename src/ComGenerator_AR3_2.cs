@@ -87,7 +87,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             if (progressBar == null)
             {
                 throw new ArgumentNullException("progressBar");
-            };
+            }
             if (com == null)
                 throw new ArgumentNullException("com");
 
@@ -123,10 +123,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                 if (mode == PluginMessageMode.Interactive)
                 {
                     interactive = true;
-                    const DialogResultCode dialogResultCode = DialogResultCode.Yes;
                     var messageObject = new OverwriteComConfigurationWarningMessage(com.GetName());
 
-                    if (messageObject.Submit().Display().DialogResult == dialogResultCode)
+                    if (messageObject.Submit().Display().DialogResult == DialogResultCode.Yes)
                     {
                         continueProcessing = true;
                     }
@@ -531,24 +530,24 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     EcuConfigurationContainer valueContainer;
 
                     // set dest and/or source IPdu containers
-                    foreach (var ipduPath in txPduList)
+                    foreach (var entry in txPduList)
                     {
                         valueContainer = pduConfigContainer.SubContainers.FirstOrDefault(
                             c => c.DefinitionReference.EndsWith("ComIPdu", StringComparison.InvariantCulture) 
-                            && c.Name.Equals(ipduPath.Key.GetName()));
+                            && c.Name.Equals(entry.Key.GetName()));
                         if (valueContainer != null)
                         {
-                            ipduPath.Value.SourceIPdu = valueContainer;
+                            entry.Value.SourceIPdu = valueContainer;
                         }
                     }
-                    foreach (var ipduPath in rxPduList)
+                    foreach (var entry in rxPduList)
                     {
                         valueContainer = pduConfigContainer.SubContainers.FirstOrDefault(
                             c => c.DefinitionReference.EndsWith("ComIPdu", StringComparison.InvariantCulture) 
-                            && c.Name.Equals(ipduPath.Key.GetName()));
+                            && c.Name.Equals(entry.Key.GetName()));
                         if (valueContainer != null)
                         {
-                            ipduPath.Value.AddDestinationIPdu(valueContainer);
+                            entry.Value.AddDestinationIPdu(valueContainer);
                         }
                     }
                 }
@@ -592,7 +591,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     {
                         // The flat ARXML parameters cannot rebuild the routing table on their own,
                         // so each imported ComIPdu is linked back to the path of its global PDU.
-                        var rxPath = GetIpduPath(comIPdu, IPduDirectionType.Receive);
+                        var rxPath = GetIPduPathOfComIPdu(comIPdu, IPduDirectionType.Receive);
                         if (rxPath != null)
                         {
                             rxPath.AddDestinationIPdu(comIPdu);
@@ -600,7 +599,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     }
                     else
                     {
-                        var txPath = GetIpduPath(comIPdu, IPduDirectionType.Send);
+                        var txPath = GetIPduPathOfComIPdu(comIPdu, IPduDirectionType.Send);
                         if (txPath != null)
                         {
                             txPath.SourceIPdu = comIPdu;
@@ -775,7 +774,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             comIPdu.PduIdRef = pdu != null ? (string)pdu.QualifiedName : null;
 
             var signalGroupMappings = new List<ISignalToIPduMappingValue>();
-            var signalMappings2 = new List<ISignalToIPduMappingValue>();
+            var simpleMappings = new List<ISignalToIPduMappingValue>();
             foreach (var mapping in ipdu.SignalToPduMappings)
             {
                 // Mappings without a signal or a system signal produce no Com entity.
@@ -787,7 +786,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     }
                     else
                     {
-                        signalMappings2.Add(mapping);
+                        simpleMappings.Add(mapping);
                     }
                 }
             }
@@ -795,7 +794,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             using (var comSignalGroups = new SynchronizedReferenceList(comIPdu.ComIPduSignalGroupRef))
             {
                 // Groups must be handled before the plain signals, because UpdateComSignalGroup
-                // removes from signalMappings2 the group members that no sender/receiver mapping
+                // removes from simpleMappings the group members that no sender/receiver mapping
                 // uses.
                 foreach (var groupMapping in signalGroupMappings)
                 {
@@ -803,13 +802,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                     IComSignalGroup signalGroup = comSignalGroupList.CreateOrGetContainer(signalGroupName);
                     comSignalGroups.CreateOrGetReference(signalGroup);
 
-                    UpdateComSignalGroup(signalGroup, groupMapping, signalMappings2, isSender, signalMappings);
+                    UpdateComSignalGroup(signalGroup, groupMapping, simpleMappings, isSender, signalMappings);
                 }
             }
 
             using (var comSignals = new SynchronizedReferenceList(comIPdu.ComIPduSignalRef))
             {
-                foreach (var mapping in signalMappings2)
+                foreach (var mapping in simpleMappings)
                 {
                     string signalName = "Com" + nameHandler.GetComSignalName(mapping);
                     IComSignal comSignal = comSignalList.CreateOrGetContainer(signalName);
@@ -968,13 +967,13 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         private void UpdateComSignal(IComSignal comSignal, ISignalToIPduMappingValue mapping, List<DataInterfaceElementValue> dataInterfaceElementValues,
             IEnumerable<SenderReceiverToSignalMappingValue> signalMappings)
         {
-            ISignalValue rteSignal = mapping.Signal;
-            if (rteSignal == null)
+            ISignalValue iSignal = mapping.Signal;
+            if (iSignal == null)
             {
                 throw new Exception("ISignal not set in ISignalToIPduMapping.");
             }
 
-            var systemSignal = rteSignal.SystemSignal as SystemSignalValue;
+            var systemSignal = iSignal.SystemSignal as SystemSignalValue;
             // systemSignal may be null
             // --> MetaData mapped to IPDU (standard AUTOSAR attributes in SWC description)
             if (systemSignal == null) return;
@@ -1310,7 +1309,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 
             // Both are reset so that only SetGroupPropertiesFromInterfaceElements can set them
             // again.
-            comSignalGroup.ComDataInvalidAction = default(EnumComDataInvalidAction?);
+            comSignalGroup.ComDataInvalidAction = null;
             comSignalGroup.ComInvalidNotification = null;
 
             if (interfaceElementHandler.IsMapped)
@@ -1462,7 +1461,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                         var mapping = (SenderReceiverToSignalGroupMappingValue)connectionValue.SignalMapping;
 
                         // index is the element position in the flattened data type. It also
-                        // advances over portions without a group signal (index2 < 0), so positions
+                        // advances over portions without a group signal (groupSignalIndex < 0), so positions
                         // stay aligned with the flat layout. For example, an array of width 3
                         // starting at GroupMappingIndex 4 consumes SignalGroupOrder[4..6] and
                         // three positions.
@@ -1489,10 +1488,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                     for (int j = 0; j < dataArrayWidth.Value; j++)
                                     {
                                         int portionIndex = flatDataType.GroupMappingIndex + j;
-                                        int index2 = mapping.SignalGroupOrder[portionIndex];
-                                        if (index2 >= 0)
+                                        int groupSignalIndex = mapping.SignalGroupOrder[portionIndex];
+                                        if (groupSignalIndex >= 0)
                                         {
-                                            var groupSignalRef = groupSignals[index2].ToString();
+                                            var groupSignalRef = groupSignals[groupSignalIndex].ToString();
 
                                             // Array elements are matched to existing entries by
                                             // group-signal reference; scalar elements are matched
@@ -1511,9 +1510,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                 else
                                 {
                                     int portionIndex = flatDataType.GroupMappingIndex;
-                                    int index2 = mapping.SignalGroupOrder[portionIndex];
+                                    int groupSignalIndex = mapping.SignalGroupOrder[portionIndex];
 
-                                    if (index2 < 0)
+                                    if (groupSignalIndex < 0)
                                     {
                                         index++;
                                         continue;
@@ -1522,7 +1521,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
                                     // add data packings for base types
                                     var complexElement = dataSrComplexMapping.DataSRComplexElement.Count <= index ?
                                         dataSrComplexMapping.DataSRComplexElement.AddNew(null) : dataSrComplexMapping.DataSRComplexElement[index];
-                                    complexElement.DataSRGroupSignalRef = groupSignals[index2].ToString();
+                                    complexElement.DataSRGroupSignalRef = groupSignals[groupSignalIndex].ToString();
                                     complexElement.ElementPosition = index;
 
                                     addedElements.Add(complexElement);
@@ -1649,10 +1648,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             // SWS COM
             // COM042, COM033: Tx ModeDeclaration shall be set to FULL (if True mode is used) or NONE
             txMode.ComTxMode.ComTxModeMode = EnumComTxModeMode.NONE;
-            txMode.ComTxMode.ComTxModeNumberOfRepetitions = default(long?);
-            txMode.ComTxMode.ComTxModeRepetitionPeriodFactor = default(long?);
-            txMode.ComTxMode.ComTxModeTimeOffsetFactor = default(long?);
-            txMode.ComTxMode.ComTxModeTimePeriodFactor = default(long?);
+            txMode.ComTxMode.ComTxModeNumberOfRepetitions = null;
+            txMode.ComTxMode.ComTxModeRepetitionPeriodFactor = null;
+            txMode.ComTxMode.ComTxModeTimeOffsetFactor = null;
+            txMode.ComTxMode.ComTxModeTimePeriodFactor = null;
 
             if (timing.CyclicTiming != null)
             {
@@ -1729,10 +1728,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             // SWS COM
             // COM043, COM034: Tx ModeDeclaration shall be set to FULL (if True mode is used) or NONE
             txMode.ComTxMode.ComTxModeMode = EnumComTxModeMode.NONE;
-            txMode.ComTxMode.ComTxModeNumberOfRepetitions = default(long?);
-            txMode.ComTxMode.ComTxModeRepetitionPeriodFactor = default(long?);
-            txMode.ComTxMode.ComTxModeTimeOffsetFactor = default(long?);
-            txMode.ComTxMode.ComTxModeTimePeriodFactor = default(long?);
+            txMode.ComTxMode.ComTxModeNumberOfRepetitions = null;
+            txMode.ComTxMode.ComTxModeRepetitionPeriodFactor = null;
+            txMode.ComTxMode.ComTxModeTimeOffsetFactor = null;
+            txMode.ComTxMode.ComTxModeTimePeriodFactor = null;
 
             if (timing.CyclicTiming != null)
             {
@@ -1994,10 +1993,10 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             }
         }
 
-        private IPduPath GetIpduPath(EcuConfigurationContainer pduConfigContainer,
+        private IPduPath GetIPduPathOfComIPdu(EcuConfigurationContainer comIPduContainer,
             IPduDirectionType direction)
         {
-            var globalPduRef = pduConfigContainer.ReferenceValues.FirstOrDefault(r => r.DefinitionReference.EndsWith("PduIdRef", StringComparison.InvariantCulture));
+            var globalPduRef = comIPduContainer.ReferenceValues.FirstOrDefault(r => r.DefinitionReference.EndsWith("PduIdRef", StringComparison.InvariantCulture));
             if ((globalPduRef == null) || (globalPduRef.ValueReference == null) || (globalPduRef.ValueReference.TargetObject == null))
             {
                 return null;
@@ -2005,7 +2004,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
             // The path must carry the given direction flag and point at the same global PDU as
             // PduIdRef.
             return _ecuConfiguration.IPduRoutingTable.IPduPaths.FirstOrDefault(
-                p => p.Direction.HasFlag(direction) && (p.GlobalPdu).Id == globalPduRef.ValueReference.TargetObject.Id);
+                p => p.Direction.HasFlag(direction) && p.GlobalPdu.Id == globalPduRef.ValueReference.TargetObject.Id);
         }
 
         private IPduPath GetIPduPath(SignalIPduValue signalIPdu, bool isSender)

@@ -37,7 +37,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
     #region Overrides
 
     /// <summary>
-    /// Gets the default reference to VarietyPointDefinitionFile for MSR/OSEK COM.
+    /// Gets the default reference to the ECUC parameter definition file for MSR/OSEK COM.
     /// </summary>
     protected override string DefaultDefinitionFilename
     {
@@ -49,7 +49,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
     }      
 
     /// <summary>
-    /// Specifies the prefix inside the file which references the part <see cref="DefaultDefinitionFilename"/> containing the VarietyPointDefinitions.
+    /// Specifies the prefix inside the file which references the part <see cref="DefaultDefinitionFilename"/> containing the ECUC parameter definitions.
     /// </summary>
     protected override string DefaultDefinitionReferencePrefix
     {
@@ -75,15 +75,15 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
         validationCallback = validate;
 
         bool continueGeneration = false;
-        bool automatic = false;
+        bool interactive = false;
 
-        // In any other mode nothing is asked and generation always runs, with automatic left
+        // In any other mode nothing is asked and generation always runs, with interactive left
         // false.
         if (mode == PluginMessageMode.CanShowMessages)
         {
-          automatic = true;
+          interactive = true;
           // The overwrite question is asked only when messages may be shown; answering anything
-          // but Yes leaves the configuration unchanged, and automatic is set whatever the answer.
+          // but Yes leaves the configuration unchanged, and interactive is set whatever the answer.
           if (DialogResultCode.Yes == new OverwriteComConfigurationWarningMessage(com.GetName()).Submit().Display().DialogResult)
             continueGeneration = true;
         } 
@@ -97,7 +97,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
           // Each run uses a fresh generator whose connection analysis is the system analyzer's
           // AnalyzeSystem; the progress bar is created with a null argument.
           new ComGenerator_torneTec_Sim
-          { connectionAnalysisMethod = Entities.Systems.ConnectionAnalysis.ConnectionAnalyzer.AnalyzeSystem}.UpdateComConfiguration(automatic, ecuConfig, new ComConfigGenProcessBar(null), com);
+          { connectionAnalysisMethod = Entities.Systems.ConnectionAnalysis.ConnectionAnalyzer.AnalyzeSystem}.UpdateComConfiguration(interactive, ecuConfig, new ComConfigGenProcessBar(null), com);
           
         }
 

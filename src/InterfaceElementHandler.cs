@@ -141,8 +141,8 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 						else
 						{
 							// extract queueLength 
-							var msg = (EventMessageValue)interfaceElement;
-							queueLengths.Add(msg.RequiredComSpec.ReceiverQueueLength);
+							var eventMessage = (EventMessageValue)interfaceElement;
+							queueLengths.Add(eventMessage.RequiredComSpec.ReceiverQueueLength);
 						}
 					}
 
@@ -204,7 +204,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 							// both reads and writes this element.
 							if (!this.IsComCallbackRequired)
 							{
-								this.IsComCallbackRequired = (foundRead && foundWrite) ? true : false;
+								this.IsComCallbackRequired = foundRead && foundWrite;
 							}
 						}
 					}
@@ -424,11 +424,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin
 						var simpleMapping = this.simpleMappings.FirstOrDefault(m => m.Signal.SystemSignal == groupSignal);
 						// Only the first group mapping supplies the element order; without one the
 						// data type falls back to the group signal's own type.
-						var g = this.signalMappings.OfType<SenderReceiverToSignalGroupMappingValue>().FirstOrDefault();
+						var groupMapping = this.signalMappings.OfType<SenderReceiverToSignalGroupMappingValue>().FirstOrDefault();
 						// Group signals without their own PDU mapping yield no portion.
 						if (simpleMapping != null && groupSignal != null)
 						{
-							var groupSignalElementIndex = g != null ? g.SignalGroupOrder.IndexOf(i) : -1;
+							var groupSignalElementIndex = groupMapping != null ? groupMapping.SignalGroupOrder.IndexOf(i) : -1;
 							var groupSignalElementDataType = default(DataTypeValue);
 							if (groupSignalElementIndex >= 0)
 							{

@@ -344,12 +344,12 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
         /// </summary>
         public void AddAcknowledgementTimeouts(IEnumerable<DataInterfaceElementValue> interfaceElements)
         {
-            AcknowledgementRequest sender = null;
+            AcknowledgementRequest senderAck = null;
             foreach (DataInterfaceElementValue data in interfaceElements)
             {
                 // Reset for each element so a value from the previous element cannot leak into
                 // this child.
-                sender = null;
+                senderAck = null;
                 if(data.IsProvidedComSpecAvailable)
                 {
                     // Both element kinds expose SenderAcknowledgement, but through different com
@@ -357,14 +357,14 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.ComGeneratorPlugin.Messages
                     // placeholder text.
                     if (data is DataElementValue)
                     {
-                        sender = ((DataElementValue)data).ProvidedComSpec.SenderAcknowledgement;
+                        senderAck = ((DataElementValue)data).ProvidedComSpec.SenderAcknowledgement;
                     }
                     else if(data is EventMessageValue)
                     {
-                       sender = ((EventMessageValue)data).ProvidedComSpec.SenderAcknowledgement;
+                       senderAck = ((EventMessageValue)data).ProvidedComSpec.SenderAcknowledgement;
                     }
                 }
-                this.AddChild(sender != null ? new InterfaceElementAndValueWarningMessage(data, sender.Timeout) : new InterfaceElementAndValueWarningMessage(data, "(no acknowledgement timeout specified)"));
+                this.AddChild(senderAck != null ? new InterfaceElementAndValueWarningMessage(data, senderAck.Timeout) : new InterfaceElementAndValueWarningMessage(data, "(no acknowledgement timeout specified)"));
             }
         }
     }
